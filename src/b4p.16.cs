@@ -1,0 +1,137 @@
+using System;
+using System.Windows.Forms;
+using Dbasic.EnhancedControls;
+
+namespace Dbasic
+{
+    /// <summary>
+    /// Subs that initialize() registers and the other files call.
+    /// </summary>
+    public partial class b4p
+    {
+
+        private string __main_browseregional(string var__main_rss)
+		{
+        string segmentLength = "";
+        string endPos = "";
+        string locationCode = "";
+        string startPos = "";
+        string tagPos = "";
+        string nameLength = "";
+        string nextPos = "";
+        string result;
+        
+         try{
+        this.__main_al2.Clear();
+        this.__main_cbxcountry.Items.Clear();
+        // The country links stand between the "yw-regionalloc" marker and the next "</div>". Each
+        // link's path goes to __main_al2 and its name to __main_cbxcountry at the same position.
+        startPos = var__main_rss.IndexOf( "yw-regionalloc" , 0).ToString(cul);
+        endPos = var__main_rss.IndexOf( "</div>" , (int) ((startPos == "") ? 0d : double.Parse( startPos , cul ))).ToString(cul);
+        do
+        {
+        startPos = var__main_rss.IndexOf( "href=" , (int) ((startPos == "") ? 0d : double.Parse( startPos , cul ))).ToString(cul);
+        nextPos = var__main_rss.IndexOf( "href=" , (int) (((startPos == "") ? 0d : double.Parse( startPos , cul )) + 7d)).ToString(cul);
+        segmentLength = (((nextPos == "") ? 0d : double.Parse( nextPos , cul )) - ((startPos == "") ? 0d : double.Parse( startPos , cul ))).ToString(cul);
+        var__main_txt = this.Other.SubString(var__main_rss,(int) (((startPos == "") ? 0d : double.Parse( startPos , cul )) + 7d),(int) ((segmentLength == "") ? 0d : double.Parse( segmentLength , cul )));
+        tagPos = (var__main_txt.IndexOf( ">" , 1) - 1d).ToString(cul);
+        locationCode = this.Other.SubString(var__main_txt,0,(int) ((tagPos == "") ? 0d : double.Parse( tagPos , cul )));
+        this.__main_al2.Add(locationCode);
+        nameLength = (var__main_txt.IndexOf( "<" , (int) ((tagPos == "") ? 0d : double.Parse( tagPos , cul ))) - ((tagPos == "") ? 0d : double.Parse( tagPos , cul )) - 2d).ToString(cul);
+        this.__main_cbxcountry.Items.Add(this.Other.SubString(var__main_txt,(int) (((tagPos == "") ? 0d : double.Parse( tagPos , cul )) + 2d),(int) ((nameLength == "") ? 0d : double.Parse( nameLength , cul ))));
+        startPos = (((nextPos == "") ? 0d : double.Parse( nextPos , cul )) - 7d).ToString(cul);
+        }
+        while( ((nextPos == "") ? 0d : double.Parse( nextPos , cul )) <= ((endPos == "") ? 0d : double.Parse( endPos , cul )) );
+        // Selecting the first country loads its cities.
+        this.__main_cbxcountry.SelectedIndex = 0;
+        result = "";}
+        catch (System.Exception ex)
+        {
+             ShowError(ex, "__main_browseregional");
+              result = "";
+        }
+        return result;
+        }
+
+		private string __main_cbxsettingstheme_selectionchanged(string var__main_index, string var__main_value) {
+			try {
+				// Read by __main_updateglobalvariables when the settings are saved.
+				var__main_newthemedir = var__main_value;
+				return "";
+			}
+			catch(Exception exc) {
+				ShowError(exc, "__main_cbxsettingstheme_selectionchanged");
+				return "";
+			}
+		}
+
+		private string __main_checkforupdate() {
+			string var__main_v = "";
+			try {
+				htControls.Remove("__main_response");
+				__main_response = new HTTP.WebResponse();
+				htControls.Add("__main_response", (__main_response as Object));
+				if (!CEnhancedObject.htShemotAzamim.Contains(__main_response)) {
+					CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
+				}
+				// The version address answers with the newest public version on its first line.
+				var__main_v = __main_webrequest(var__main_programversionurl).Trim();
+				if (!LCompareEqual(var__main_v, "") && !LCompareEqual(var__main_v, var__main_programpublicversion) && ((int)MessageBox.Show("Get version " + var__main_v + "?", var__main_programname, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul) == "6") {
+					__main_getupdate(var__main_programcaburl);
+				}
+				return "";
+			}
+			catch(Exception exc) {
+				ShowError(exc, "__main_checkforupdate");
+				return "";
+			}
+		}
+
+		private string __main_imgcurrent_click() {
+			try {
+				__main_refreshweather("0");
+				return "";
+			}
+			catch(Exception exc) {
+				ShowError(exc, "__main_imgcurrent_click");
+				return "";
+			}
+		}
+
+		private string __main_mnuabout_click() {
+			try {
+				__main_txtabout.Text = (var__main_programname + " " + var__main_programversion + "\r\n" + var__main_programdescription);
+				((Control)__main_pnlabout).Visible = bool.Parse("true".ToLower(cul));
+				__main_pnlabout.BringToFront();
+				return "";
+			}
+			catch(Exception exc) {
+				ShowError(exc, "__main_mnuabout_click");
+				return "";
+			}
+		}
+
+		private string __main_mnuforecast_click() {
+			try {
+				__main_imgtomorrow_click();
+				return "";
+			}
+			catch(Exception exc) {
+				ShowError(exc, "__main_mnuforecast_click");
+				return "";
+			}
+		}
+
+		private string __main_mnumin_click() {
+			try {
+				var__main_todayscreen = "1";
+				((Form)__main_form1).WindowState = FormWindowState.Minimized;
+				return "";
+			}
+			catch(Exception exc) {
+				ShowError(exc, "__main_mnumin_click");
+				return "";
+			}
+		}
+    }
+}
