@@ -20,6 +20,8 @@ namespace Dbasic.EnhancedControls
 			this.owner = owner;
 			Rectangle screen = Screen.PrimaryScreen.Bounds;
 			int scale = screen.Height - 52 > 400 ? 2 : 1;
+			StartPosition = FormStartPosition.Manual;
+			Location = Point.Empty;
 			ClientSize = screen.Width > screen.Height ? new Size(320 * scale, 240 * scale) : new Size(240 * scale, 320 * scale);
 			surface = new Bitmap(Math.Max(screen.Width, ClientSize.Width), Math.Max(screen.Height, ClientSize.Height));
 			graphics = Graphics.FromImage(surface);
