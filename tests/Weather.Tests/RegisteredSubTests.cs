@@ -1,0 +1,90 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>The registered subs that the first commit lacked, each reached from its control.</summary>
+public class RegisteredSubTests
+{
+	[Fact]
+	public void AboutMenuOpensThePanelWithTheProgramsFacts()
+	{
+		using (App app = new App())
+		{
+			app.Click("mnuabout");
+			Assert.True(app.Control<Panel>("pnlabout").Visible);
+			Assert.Equal("Weather 1.0\r\nWeather viewer for small screens", app.Control<TextBox>("txtabout").Text);
+		}
+	}
+
+	[Fact]
+	public void TapOnTheCurrentImageFetchesTheWeatherAgain()
+	{
+		using (App app = new App())
+		{
+			App.ChangeTable("|70|34|Fair|", "|81|34|Fair|");
+			try
+			{
+				app.Click("imgcurrent");
+			}
+			finally
+			{
+				App.ChangeTable("|81|34|Fair|", "|70|34|Fair|");
+			}
+			Assert.Equal("81", app.Get<string[]>("var__main_weathercurrent")[20]);
+			Assert.Empty(app.Messages);
+		}
+	}
+
+	[Fact]
+	public void SwipeDownMinimisesTheMainForm()
+	{
+		using (App app = new App())
+		{
+			app.Mouse("OnMouseDown", 100, 40);
+			app.Mouse("OnMouseUp", 100, 200);
+			Assert.Equal("1", app.Var("todayscreen"));
+			// Without a window manager (Xvfb) the X server keeps the window as it is, so the
+			// state the program asked for is read from the form itself.
+			Assert.Equal(FormWindowState.Minimized, typeof(Form).GetField("window_state", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.Control<Form>("form1")));
+		}
+	}
+
+	[Fact]
+	public void ChosenThemeIsSavedAndColoursTheMainPage()
+	{
+		using (App app = new App())
+		{
+			app.Click("mnusettings");
+			ComboBox themes = app.Control<ComboBox>("cbxsettingstheme");
+			themes.SelectedIndex = themes.Items.IndexOf("night");
+			app.Click("mnusave");
+			Assert.Contains("themeDir=night", app.Read("weather.ini"));
+			Assert.Equal(System.Drawing.Color.FromArgb(40, 44, 70).ToArgb(), app.Control<Form>("form1").BackColor.ToArgb());
+			Assert.Equal("Houston", app.Get<string[]>("var__main_weathercurrent")[2]);
+			Assert.Empty(app.Messages);
+		}
+	}
+
+	[Fact]
+	public void NewerVersionIsDownloadedOnYesAndAnEqualOneAsksNothing()
+	{
+		string ini = App.Ini.Replace("Check4Update=0", "Check4Update=1");
+		using (App app = new App(ini))
+			Assert.Empty(app.Messages);
+		App.ChangeTable("@version|1.0", "@version|1.1");
+		try
+		{
+			using (App app = new App(ini, true, DialogResult.Yes))
+			{
+				Assert.Equal(new[] { "Get version 1.1?" }, app.Messages);
+				string table = File.ReadAllText(App.Table);
+				string cab = table.Substring(table.IndexOf("@cab|") + 5).Split('\n')[0].TrimEnd('\r');
+				Assert.Equal(cab, app.Read("cabs/update.cab"));
+			}
+		}
+		finally
+		{
+			App.ChangeTable("@version|1.1", "@version|1.0");
+		}
+	}
+}
