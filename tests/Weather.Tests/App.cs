@@ -49,7 +49,10 @@ sealed class App : IDisposable
 		watcher = new System.Threading.Timer(delegate { Answer(); }, null, 100, 100);
 		Call("initialize");
 		if (start)
+		{
 			Call("__main_app_start");
+			Program.mainForm = Control<Form>("form1");
+		}
 	}
 
 	public static void CopyFolder(string from, string to)
@@ -128,20 +131,27 @@ sealed class App : IDisposable
 			Raise(target, "OnClick", EventArgs.Empty);
 	}
 
-	public void Mouse(string evt, int x, int y)
+	/// <summary>A finger drawn across the main page from one point to another.</summary>
+	public void Swipe(int x0, int y0, int x1, int y1)
 	{
-		Raise(Control<Form>("form1"), evt, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+		Raise(Control<Form>("form1"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x0, y0, 0));
+		Raise(Control<Form>("form1"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
 	}
 
-	static void Raise(object target, string method, EventArgs args)
+	public static void Raise(object target, string method, EventArgs args)
 	{
-		typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { args });
+		target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { args });
 	}
 
 	public string Read(string name)
 	{
 		string path = Path.Combine(Dir, name);
 		return System.IO.File.Exists(path) ? System.IO.File.ReadAllText(path) : null;
+	}
+
+	public string[] Lines(string name)
+	{
+		return Read(name).Replace("\r", "").Split('\n');
 	}
 
 	public void Dispose()

@@ -40,8 +40,7 @@ public class RegisteredSubTests
 	{
 		using (App app = new App())
 		{
-			app.Mouse("OnMouseDown", 100, 40);
-			app.Mouse("OnMouseUp", 100, 200);
+			app.Swipe(100, 40, 100, 200);
 			Assert.Equal("1", app.Var("todayscreen"));
 			// Without a window manager (Xvfb) the X server keeps the window as it is, so the
 			// state the program asked for is read from the form itself.
