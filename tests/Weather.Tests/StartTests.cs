@@ -25,4 +25,21 @@ public class StartTests
 			Assert.Equal("Weather", app.Control<Form>("form1").Text);
 		}
 	}
+
+	[Fact]
+	public void FeedThatCannotBeFetchedFallsBackToTheLocationsCache()
+	{
+		string feed;
+		using (App app = new App())
+			feed = app.Read("cache/77095.cache");
+		string ini = App.Ini.Replace("mainWeatherCode=77095", "mainWeatherCode=ZZZZ0001");
+		using (App app = new App(ini, false))
+		{
+			Directory.CreateDirectory(Path.Combine(app.Dir, "cache"));
+			File.WriteAllText(Path.Combine(app.Dir, "cache", "ZZZZ0001.cache"), feed);
+			app.Call("__main_app_start");
+			Assert.Empty(app.Messages);
+			Assert.Equal("Houston", app.Get<string[]>("var__main_weathercurrent")[2]);
+		}
+	}
 }
