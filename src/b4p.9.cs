@@ -691,6 +691,8 @@ try {
 	
 	__main_pnlsearchlocations.BringToFront();
 	
+	__main_btnlocationsave.BringToFront();
+	
 	Dbasic.EnhancedControls.CEnhancedLabel _main_tmp0 = __main_lblcode;
 	
 	string _main_tmp1 = ((string[])var__main_text)[58];

@@ -23,6 +23,8 @@ public class LocationTests
 			Assert.Equal(new object[] { "Lyon", "Paris" }, Items(app, "cbxcity"));
 			app.Control<ComboBox>("cbxcity").SelectedIndex = 1;
 			Assert.Equal("FRXX0001", app.Control<TextBox>("txtlocation2").Text);
+			Control save = app.Control<Control>("btnlocationsave");
+			Assert.Same(save, app.Control<Form>("form3").GetChildAtPoint(new System.Drawing.Point(save.Left + 5, save.Top + 5)));
 			app.Click("btnlocationsave");
 			Assert.False(app.Control<Panel>("pnlsearchlocations").Visible);
 			Assert.Empty(app.Messages);
