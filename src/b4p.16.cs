@@ -100,7 +100,7 @@ namespace Dbasic
 
 		private string __main_mnuabout_click() {
 			try {
-				__main_txtabout.Text = (var__main_programname + " " + var__main_programversion + "\r\n" + var__main_programdescription);
+				__main_txtabout.Text = (var__main_programname + " " + var__main_programversion + "\r\n" + (((string[])var__main_text)[39] ?? ""));
 				((Control)__main_pnlabout).Visible = bool.Parse("true".ToLower(cul));
 				__main_pnlabout.BringToFront();
 				return "";
@@ -124,7 +124,9 @@ namespace Dbasic
 
 		private string __main_mnumin_click() {
 			try {
-				var__main_todayscreen = "1";
+				if (cPPC.ToLower(cul) == "true") {
+					var__main_todayscreen = "1";
+				}
 				((Form)__main_form1).WindowState = FormWindowState.Minimized;
 				return "";
 			}

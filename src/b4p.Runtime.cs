@@ -35,7 +35,6 @@ namespace Dbasic
 		// The registered name of the control whose event is being handled.
 		public string sender = "";
 		public Form mainForm;
-		bool closeRequested;
 
 		public b4p()
 		{
@@ -49,17 +48,16 @@ namespace Dbasic
 			b4p app = new b4p();
 			app.initialize();
 			app.__main_app_start();
-			if (app.closeRequested || app.__main_form1.IsDisposed)
+			if (app.__main_form1.IsDisposed)
 				return;
 			app.mainForm = app.__main_form1;
 			Application.Run(app.mainForm);
 		}
 
-		/// <summary>Ends the program; before the message loop runs, it keeps the loop from starting.</summary>
+		/// <summary>Ends the program at once; its callers use it before the main form is shown.</summary>
 		public void CloseProgram()
 		{
-			closeRequested = true;
-			Application.Exit();
+			Environment.Exit(0);
 		}
 
 		public void ShowError(Exception e, string sub)

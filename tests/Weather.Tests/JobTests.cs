@@ -117,7 +117,7 @@ public class JobTests
 			app.Click("mnulanguage");
 			app.Click("rbtfrench");
 			Assert.Equal("Fichier", app.Control<MenuItem>("mnufile").Text);
-			Assert.Equal("Journal des erreurs", app.Control<CheckBox>("chberrorlogging").Text);
+			Assert.Equal("Journal err.", app.Control<CheckBox>("chberrorlogging").Text);
 			app.Click("frm3btnclose");
 			Assert.Equal("beau", app.Get<string[]>("var__main_weathercurrent")[18]);
 			ini = app.Read("weather.ini");

@@ -12,7 +12,7 @@ public class RegisteredSubTests
 		{
 			app.Click("mnuabout");
 			Assert.True(app.Control<Panel>("pnlabout").Visible);
-			Assert.Equal("Weather 1.0\r\nWeather viewer for small screens", app.Control<TextBox>("txtabout").Text);
+			Assert.Equal("Weather 1.0\r\nWeather for small screens", app.Control<TextBox>("txtabout").Text);
 		}
 	}
 
@@ -41,7 +41,8 @@ public class RegisteredSubTests
 		using (App app = new App())
 		{
 			app.Swipe(100, 40, 100, 200);
-			Assert.Equal("1", app.Var("todayscreen"));
+			// Off the device nothing resets the flag, so it stays "0" and timer refreshes redraw.
+			Assert.Equal("0", app.Var("todayscreen"));
 			// Without a window manager (Xvfb) the X server keeps the window as it is, so the
 			// state the program asked for is read from the form itself.
 			Assert.Equal(FormWindowState.Minimized, typeof(Form).GetField("window_state", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(app.Control<Form>("form1")));
