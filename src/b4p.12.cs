@@ -81,10 +81,9 @@ namespace Dbasic
 					if(!CEnhancedObject.htShemotAzamim.Contains(__main_reader)) {
 						CEnhancedObject.htShemotAzamim.Add(__main_reader, "__main_reader");
 					}
-					// The file opens with OpenOrCreate, which does not truncate. If the new
-					// download is shorter than an existing file, bytes from the old file remain
-					// past the new end.
-					htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(b4pdir, var__main_localfile), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
+					// The file opens with Create, which empties an existing file, so no bytes of an
+					// older, longer download remain past the new end.
+					htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(b4pdir, var__main_localfile), System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite));
 					htControls.Remove("__main_writer");
 					__main_writer = new BinaryFile.BinaryFile((System.IO.Stream)htStreams["_main_c1"], bool.Parse("false".ToLower(cul)));
 					htControls.Add("__main_writer", __main_writer);
@@ -93,10 +92,8 @@ namespace Dbasic
 					}
 					var__main_buffer = new byte[4096];
 					// The bar's Maximum is the reported ContentLength. When the server does not
-					// send a length, this value is not the real size, and setting Value past
-					// Maximum below throws. That exception is caught and turned into the quiet
-					// retry path above.
-					__main_progressbar.Maximum = (int)__main_response.ContentLength;
+					// send a length (-1), the bar keeps a Maximum of 0 and does not advance.
+					__main_progressbar.Maximum = (int)Math.Max(0, __main_response.ContentLength);
 					__main_progressbar.Value = 0;
 					__main_progressbar.Refresh();
 					// The first read happens before the loop, so the loop stops as soon as a read
@@ -108,7 +105,7 @@ namespace Dbasic
 						// The progress bar advances by the bytes just read, not the bytes just
 						// written. With a 10000-byte body, the reads return 4096, 4096, 1808 and
 						// then 0, so the bar reaches 10000 one step before the loop ends.
-						__main_progressbar.Value = (int)(__main_progressbar.Value + (localVar0 == "" ? 0 : Double.Parse(localVar0, cul)));
+						__main_progressbar.Value = (int)Math.Min(__main_progressbar.Maximum, __main_progressbar.Value + (localVar0 == "" ? 0 : Double.Parse(localVar0, cul)));
 						__main_progressbar.Refresh();
 					}
 					if(htStreams.Contains("_main_c1")) {
@@ -176,13 +173,12 @@ namespace Dbasic
 					error = 1;
 					localVar0 = var__main_t1.Length.ToString(cul);
 					localVar2 = var__main_p.IndexOf(var__main_t1, 0).ToString(cul);
-					// The test is > 0, not >= 0. A tag found at index 0 is treated the same as a
-					// missing tag: the call writes to the error log and returns "".
-					if((localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) > 0) {
-						// The search for t2 starts one character after the start of t1, not after
-						// its end. If t2 also occurs inside t1, the end index is found too early
-						// and the length becomes negative.
-						localVar1 = var__main_p.IndexOf(var__main_t2, (int)((localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) + 1)).ToString(cul);
+					// A tag found at index 0 counts; a missing one (-1) writes to the error log
+					// and returns "".
+					if((localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) >= 0) {
+						// The search for t2 starts after the end of t1, so a t2 that also occurs
+						// inside t1 is not found there.
+						localVar1 = var__main_p.IndexOf(var__main_t2, (int)((localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) + (localVar0 == "" ? 0 : Double.Parse(localVar0, cul)))).ToString(cul);
 						var__main_p = Other.SubString(var__main_p, (int)((localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) + (localVar0 == "" ? 0 : Double.Parse(localVar0, cul))), (int)((localVar1 == "" ? 0 : Double.Parse(localVar1, cul)) - (localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) - (localVar0 == "" ? 0 : Double.Parse(localVar0, cul))));
 						__return_value = var__main_p;
 						return __return_value;
@@ -416,15 +412,16 @@ namespace Dbasic
 				localVar2 = ("MonTueWedThuFriSatSun").IndexOf(localVar1, 0).ToString(cul);
 				localVar3 = ((string[])var__main_text)[53];
 				localVar4 = Other.SubString((localVar3 == null ? "" : localVar3), (int)(localVar2 == "" ? 0 : Double.Parse(localVar2, cul)), 3);
-				localVar5 = (new DateTime((DateTime.Now).Ticks)).Year.ToString(cul);
+				// The year is the date's own fourth word, e.g. "2011" in "Mon, 3 Jan 2011 9:53 am
+				// CST", also when the local clock is already in another year. A date with fewer
+				// words throws into the retry that returns "".
+				localVar5 = localVar0.Split(' ')[3];
 				localVar2 = localVar0.IndexOf(",", 0).ToString(cul);
 				localVar6 = localVar0.IndexOf(localVar5, 0).ToString(cul);
 				// The day number is taken between ", " and the year, which leaves room for the
 				// 3-letter month and its two spaces. For "Mon, 3 Jan 2011" the comma is at 3 and
 				// the year at 11, so the result is Substring(5, 1) = "3".
 				localVar7 = Other.SubString(localVar0, (int)((localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) + 2), (int)((localVar6 == "" ? 0 : Double.Parse(localVar6, cul)) - (localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) - 7));
-				// If the current year is not in the string, IndexOf gives -1, the substring starts
-				// before the beginning, and the method falls into the retry that returns "".
 				localVar1 = Other.SubString(localVar0, (int)((localVar6 == "" ? 0 : Double.Parse(localVar6, cul)) - 4), 3);
 				localVar8 = ("JanFebMarAprMayJunJulAugSepOctNovDec").IndexOf(localVar1, 0).ToString(cul);
 				localVar3 = ((string[])var__main_text)[54];

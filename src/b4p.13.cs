@@ -438,8 +438,8 @@ namespace Dbasic
                     (__main_form1 as Control).Refresh();
                 }
                 
-                // The busy message shown at the start is hidden only on success; on an exception
-                // it stays visible.
+                // The busy message shown at the start is hidden on success, and in the catch
+                // below on an exception.
                 __main_messageoff();
                 
                 functionReturnValue = "";
@@ -447,6 +447,7 @@ namespace Dbasic
             }
             catch (Exception ex)
             {
+                __main_messageoff();
                 ShowError(ex, "__main_refreshweather");
                 functionReturnValue = "";
                 return functionReturnValue;

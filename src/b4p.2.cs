@@ -22,11 +22,15 @@ namespace Dbasic
  // switching.
  __main_imgtoday.Visible = bool.Parse("false".ToLower(cul));
  __main_imgtomorrow.Visible = bool.Parse("false".ToLower(cul));
+ __main_imgcurrentdetails.Visible = bool.Parse("false".ToLower(cul));
+ __main_imgforecast1.Visible = bool.Parse("false".ToLower(cul));
+ __main_imgforecast2.Visible = bool.Parse("false".ToLower(cul));
+ __main_imgforecast3.Visible = bool.Parse("false".ToLower(cul));
+ __main_imgforecast4.Visible = bool.Parse("false".ToLower(cul));
 //   act on quit button
- if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir + "\\themes\\" + ((string[])var__main_ini)[0] + "\\buttons\\" + ((string[])var__main_buttonimages)[0])).ToString(cul).ToLower(cul)=="true")
+ if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir + "\\themes\\" + ((string[])var__main_ini)[0] + "\\buttons\\" + ((string[])var__main_buttonimages)[3])).ToString(cul).ToLower(cul)=="true")
  {
-     // The existence test uses button image 0 but loads image 3; if only image 0 exists the check
-     // passes and the load may still throw into the catch below.
+     // The existence test and the load both use button image 3, the back picture.
      __main_btnquit.MyBitmap = Other.GetBitmapFromString(b4pdir + "\\themes\\" + ((string[])var__main_ini)[0] + "\\buttons\\" + ((string[])var__main_buttonimages)[3]);
  }
 //   load background image

@@ -240,7 +240,7 @@ namespace Dbasic
 			try {
 				// This branch is reached only through the retry in the catch block. It returns ""
 				// without logging, so a missing or malformed file leaves the text table partly
-				// filled.
+				// filled. The file left open by the failed read is closed and its key freed.
 				if(err__main_loadlanguagetext > 0 ) {
 				index = localVars[4];
 				fileName = localVars[3];
@@ -249,6 +249,7 @@ namespace Dbasic
 				firstLine = localVars[0];
 					if(err__main_loadlanguagetext == 1) {
 					err__main_loadlanguagetext = 0;
+					if (htStreams.Contains("_main_c1")) {((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1");}
 					return "";
 					}
 				}

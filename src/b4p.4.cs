@@ -79,8 +79,8 @@ fontColorValue=localVars[2];
 readerThemeDir=localVars[1];
 themeDir=localVars[0];
 // Re-entry after a caught exception: the catch saved the locals and set this flag to the failing
-// step, so with step 1 the call just clears the flag and returns without loading anything.
-if (err__main_loadthemeini == 1) {err__main_loadthemeini = 0; return "";}
+// step, so with step 1 the call clears the flag, closes the file left open and returns.
+if (err__main_loadthemeini == 1) {err__main_loadthemeini = 0; if (htStreams.Contains("_main_c1")) {((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1");} return "";}
 }
 errorStep=1;
 // Defaults are applied first, so any key missing from theme.ini keeps its default value.

@@ -641,7 +641,7 @@ try {
 	}
 	else { 
 	 
-	MessageBox.Show("There was a problem downloading the update.", "Update Error", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+	MessageBox.Show("There was a problem downloading the update.", "Update Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 	}
 	}
 	

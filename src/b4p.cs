@@ -165,6 +165,7 @@ namespace Dbasic
         ((string[])this.var__main_ini)[1] =   firstLocation    ==   null               ? ""                 : firstLocation;
         firstCode = ((string[])this.var__main_ini)[1];
         this.var__main_currentlocationcode =   firstCode    ==   null               ? ""                 : firstCode;
+        this.var__main_locationi = "0";
         }
         }
         else

@@ -20,6 +20,8 @@ public class JobTests
 			app.Click("imgtomorrow");
 			Assert.Equal("12", app.Var("flagdisplay"));
 			Assert.True(app.Control<Control>("imgforecast4").Visible);
+			app.Call("__main_mnucurrent_click");
+			Assert.False(app.Control<Control>("imgforecast4").Visible);
 			app.Click("mnuexit");
 			Assert.Equal("10", app.Var("flagdisplay"));
 			app.Click("btnquit");
@@ -130,6 +132,14 @@ public class JobTests
 			Assert.Equal("beau", app.Get<string[]>("var__main_weathercurrent")[18]);
 			Assert.True(app.Control<RadioButton>("rbtfrench").Enabled);
 			Assert.False(app.Control<RadioButton>("rbtgerman").Enabled);
+		}
+		// A text file that counts more lines than the program holds leaves the later files readable.
+		using (App app = new App(ini, false))
+		{
+			string texts = Path.Combine(app.Dir, "lng", "WeatherF.txt");
+			File.WriteAllText(texts, "80" + File.ReadAllText(texts).Substring(2));
+			app.Call("__main_app_start");
+			Assert.Equal("beau", app.Get<string[]>("var__main_weathercurrent")[18]);
 		}
 	}
 

@@ -42,6 +42,11 @@ public class LocationTests
 			Assert.Contains("mainWeatherCode=USTX0004", app.Read("weather.ini"));
 			Assert.Equal("Dallas", app.Get<string[]>("var__main_weathercurrent")[2]);
 			Assert.False(app.Control<Form>("form3").Visible);
+			app.Click("mnulocations0");
+			app.Click("rbtnlocation0");
+			app.Click("mnusave");
+			app.Swipe(20, 100, 170, 100);
+			Assert.Equal("Dallas", app.Get<string[]>("var__main_weathercurrent")[2]);
 			Assert.Empty(app.Messages);
 		}
 	}

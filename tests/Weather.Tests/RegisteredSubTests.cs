@@ -1,4 +1,8 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -74,12 +78,41 @@ public class RegisteredSubTests
 		App.ChangeTable("@version|1.0", "@version|1.1");
 		try
 		{
-			using (App app = new App(ini, true, DialogResult.Yes))
+			using (App app = new App(ini, false, DialogResult.Yes))
 			{
+				Directory.CreateDirectory(Path.Combine(app.Dir, "cabs"));
+				File.WriteAllText(Path.Combine(app.Dir, "cabs", "update.cab"), new string('x', 200));
+				app.Call("__main_app_start");
 				Assert.Equal(new[] { "Get version 1.1?" }, app.Messages);
 				string table = File.ReadAllText(App.Table);
 				string cab = table.Substring(table.IndexOf("@cab|") + 5).Split('\n')[0].TrimEnd('\r');
 				Assert.Equal(cab, app.Read("cabs/update.cab"));
+				// A server that sends no Content-Length: the body is still written whole.
+				TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+				server.Start();
+				ThreadPool.QueueUserWorkItem(delegate
+				{
+					using (TcpClient client = server.AcceptTcpClient())
+					using (NetworkStream stream = client.GetStream())
+					{
+						StreamReader request = new StreamReader(stream);
+						while (request.ReadLine() != "") { }
+						byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\nsent without a length");
+						stream.Write(reply, 0, reply.Length);
+					}
+				});
+				IWebProxy proxy = WebRequest.DefaultWebProxy;
+				WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
+				try
+				{
+					app.Call("__main_getupdate", app.Var("programcaburl"));
+				}
+				finally
+				{
+					WebRequest.DefaultWebProxy = proxy;
+					server.Stop();
+				}
+				Assert.Equal("sent without a length", app.Read("cabs/update.cab"));
 			}
 		}
 		finally
