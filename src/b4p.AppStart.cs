@@ -1,12 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Reflection;
-using Door;
-using ImageLibEx;
-using FormLib;
-using Microsoft.VisualBasic;
-using Dbasic;
 using Dbasic.EnhancedControls;
 
 namespace Dbasic {

@@ -1,14 +1,9 @@
 namespace Dbasic
 {
     using System;
-    using System.Windows;
     using System.IO;
     using System.Windows.Forms;
-    using System.Data;
-    using System.Net;
     
-    using ImageLibEx;
-    using Dbasic.EnhancedControls;
 
     public partial class b4p
     {

@@ -1,9 +1,5 @@
 using System;
 using System.Drawing;
-using System.Runtime.InteropServices;
-using System.Windows.Forms;
-using Dbasic.EnhancedControls;
-using ImageLibEx;
 
 namespace Dbasic
 {

@@ -1,13 +1,3 @@
-using System;
-using Microsoft.VisualBasic;
-using System.Data;
-using System.Drawing;
-using System.Windows.Forms;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-
 namespace Dbasic
 {
 	public partial class b4p

@@ -1,8 +1,4 @@
-using System.Windows.Forms;
 using System.Drawing;
-using Microsoft.VisualBasic;
-using System.IO;
-using System.Collections;
 
 //!!!b4p
 namespace Dbasic {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using Dbasic.EnhancedControls;
 
 namespace Dbasic
 {

@@ -1,21 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Drawing;
-using System.Resources;
-using System.IO.Ports;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Activation;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Lifetime;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Metadata;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
-using System.Runtime.Remoting.Proxies;
-using System.Runtime.Remoting.Services;
-using System.Security;
-using System.Security.Permissions;
-using System.Security.Policy;
-using System.Security.Principal;
 namespace Dbasic
 {
     public partial class b4p

@@ -2,11 +2,8 @@ using System;
 using System.IO;
 using System.Text;
 using System.Drawing;
-using System.Drawing.Text;
 using Dbasic.EnhancedControls;
 using System.Windows.Forms;
-using Microsoft.VisualBasic;
-using Microsoft.WindowsCE.Forms;
 
 
 namespace Dbasic {

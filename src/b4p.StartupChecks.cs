@@ -3,11 +3,6 @@ using System.IO;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Text;
-using Dbasic.EnhancedControls;
-using System.Collections;
-using B4ppcCollections;
-using Microsoft.VisualBasic;
 namespace Dbasic
 {
 public partial class b4p {

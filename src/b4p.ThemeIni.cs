@@ -1,7 +1,3 @@
-using System;
-using System.Windows.Forms;
-using System.Drawing;
-using Dbasic.EnhancedControls;
 namespace Dbasic {
 public partial class b4p {
 private string __main_loadthemeini(){

@@ -1,11 +1,3 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-using System.Text;
-using Dbasic.EnhancedControls;
-using System.Runtime.InteropServices;
-
-
 namespace Dbasic
 {
 	partial class b4p

@@ -1,7 +1,6 @@
 // Stand-in for the outside "ImageLibEx" drawing library. It draws text on a form's
 // BackgroundImage bitmap, which the program's forms use as their drawing surface.
 using System.Drawing;
-using System.Windows.Forms;
 
 namespace ImageLibEx
 {
