@@ -4,10 +4,7 @@ namespace Dbasic
 	{
 		private string __main_flb_resize()
 		{
-			string _result="";
-			
-			string var_1=default(string);
-			string var_2=default(string);
+			string colorText=default(string);
 			
 			try 
 			{
@@ -32,7 +29,7 @@ namespace Dbasic
 				{
 					htControls.Remove("__main_font1");
 					
-					__main_font1=new ImageLibEx.NormalFont((var_2=((string[])var__main_theme)[15])==null?"":var_2,16d,0);
+					__main_font1=new ImageLibEx.NormalFont(var__main_theme[15]??"",16d,0);
 					
 					
 					htControls.Add("__main_font1",__main_font1);
@@ -47,7 +44,7 @@ namespace Dbasic
 				{
 					htControls.Remove("__main_font1");
 					
-					__main_font1=new ImageLibEx.NormalFont((var_2=((string[])var__main_theme)[14])==null?"":var_2,16d,0);
+					__main_font1=new ImageLibEx.NormalFont(var__main_theme[14]??"",16d,0);
 					
 					
 					htControls.Add("__main_font1",__main_font1);
@@ -64,7 +61,7 @@ namespace Dbasic
 				
 				// Theme slot 1 is a whole ARGB colour as a number; a missing or empty value gives
 				// 0.
-				__main_brush=new ImageLibEx.SolidBrush(System.Drawing.Color.FromArgb((int)((var_1=((string[])var__main_theme)[1])==null?0d:System.Double.Parse(var_1==""?"0":var_1,cul))));
+				__main_brush=new ImageLibEx.SolidBrush(System.Drawing.Color.FromArgb((int)((colorText=var__main_theme[1])==null?0d:System.Double.Parse(colorText==""?"0":colorText,cul))));
 				
 				
 				htControls.Add("__main_brush",__main_brush);
@@ -77,7 +74,7 @@ namespace Dbasic
 				
 				// The font is set on the new drawer before layout and drawing, because the drawer
 				// is rebuilt on every resize.
-				__main_drw.Font=(System.Drawing.Font)__main_font1.Value;
+				__main_drw.Font=__main_font1.Value;
 				
 				
 				// Layout runs before the theme is loaded, and display runs last, so drawing uses
@@ -92,38 +89,12 @@ namespace Dbasic
 				return "";
 			}
 			catch(System.Exception __ex){ ShowError(__ex,"__main_flb_resize"); }
-			return _result;
+			return "";
 		}
 		
 		private string __main_loadini()
 		{
-			string _result="";
-			
-			string var_1=default(string);
-			string var_2=default(string);
-			string var_3=default(string);
-			string var_4=default(string);
-			string var_5=default(string);
-			string var_6=default(string);
-			string var_7=default(string);
-			string var_8=default(string);
-			string var_9=default(string);
-			string var_10=default(string);
-			string var_11=default(string);
-			string var_12=default(string);
-			string var_13=default(string);
-			string var_14=default(string);
-			string var_15=default(string);
-			string var_16=default(string);
-			string var_17=default(string);
-			string var_18=default(string);
-			string var_19=default(string);
-			string var_20=default(string);
-			string var_21=default(string);
-			string var_22=default(string);
-			string var_23=default(string);
-			string var_24=default(string);
-			string var_25=default(string);
+			string line=default(string);
 			
 			try 
 			{
@@ -136,110 +107,109 @@ namespace Dbasic
 				htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir,b4pdir+"\\weather.ini"),System.Text.Encoding.ASCII));
 				
 				
-				var_1=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-				var_1=var_1==null?"@eof@":var_1;
+				line=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine()??"@eof@";
 				
-				while(!LCompareEqual(var_1,"@eof@"))
+				while(!LCompareEqual(line,"@eof@"))
 				{
 					
 					// Only the text between the first and second "=" is kept, so a value that
 					// contains "=" is cut short. A line without "=" has no [1], and reading it
 					// throws and ends loading.
-					var__main_arrini=var_1.Split("=".ToCharArray());
+					var__main_arrini=line.Split("=".ToCharArray());
 					
 					
 					// Key matching is case-sensitive. Unknown keys are ignored, and a repeated key
 					// leaves its last value in place.
-					switch((var_18=((string[])var__main_arrini)[0])==null?"":var_18)
+					switch(var__main_arrini[0]??"")
 					{
 						
 						case "themeDir":
 							
-							((string[])var__main_ini)[0]=(var_17=((string[])var__main_arrini)[1])==null?"":var_17;
+							var__main_ini[0]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "mainWeatherCode":
 							
-							((string[])var__main_ini)[1]=(var_16=((string[])var__main_arrini)[1])==null?"":var_16;
+							var__main_ini[1]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "mainWeatherUnits":
 							
-							((string[])var__main_ini)[2]=(var_15=((string[])var__main_arrini)[1])==null?"":var_15;
+							var__main_ini[2]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "refreshInterval":
 							
-							((string[])var__main_ini)[3]=(var_14=((string[])var__main_arrini)[1])==null?"":var_14;
+							var__main_ini[3]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "httpTimeout":
 							
-							((string[])var__main_ini)[4]=(var_13=((string[])var__main_arrini)[1])==null?"":var_13;
+							var__main_ini[4]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location0":
 							
-							((string[])var__main_location)[0]=(var_12=((string[])var__main_arrini)[1])==null?"":var_12;
+							var__main_location[0]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location1":
 							
-							((string[])var__main_location)[1]=(var_11=((string[])var__main_arrini)[1])==null?"":var_11;
+							var__main_location[1]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location2":
 							
-							((string[])var__main_location)[2]=(var_10=((string[])var__main_arrini)[1])==null?"":var_10;
+							var__main_location[2]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location3":
 							
-							((string[])var__main_location)[3]=(var_9=((string[])var__main_arrini)[1])==null?"":var_9;
+							var__main_location[3]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location4":
 							
-							((string[])var__main_location)[4]=(var_8=((string[])var__main_arrini)[1])==null?"":var_8;
+							var__main_location[4]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location5":
 							
-							((string[])var__main_location)[5]=(var_7=((string[])var__main_arrini)[1])==null?"":var_7;
+							var__main_location[5]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location6":
 							
-							((string[])var__main_location)[6]=(var_6=((string[])var__main_arrini)[1])==null?"":var_6;
+							var__main_location[6]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location7":
 							
-							((string[])var__main_location)[7]=(var_5=((string[])var__main_arrini)[1])==null?"":var_5;
+							var__main_location[7]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location8":
 							
-							((string[])var__main_location)[8]=(var_4=((string[])var__main_arrini)[1])==null?"":var_4;
+							var__main_location[8]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Location9":
 							
-							((string[])var__main_location)[9]=(var_3=((string[])var__main_arrini)[1])==null?"":var_3;
+							var__main_location[9]=var__main_arrini[1]??"";
 							
 							break;
 						
@@ -247,57 +217,56 @@ namespace Dbasic
 						// not filled by any key here.
 						case "Language":
 							
-							var__main_language_i=(var_2=((string[])var__main_arrini)[1])==null?"":var_2;
+							var__main_language_i=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "errorLog":
 							
-							((string[])var__main_ini)[6]=(var_20=((string[])var__main_arrini)[1])==null?"":var_20;
+							var__main_ini[6]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "S2U":
 							
-							((string[])var__main_ini)[7]=(var_23=((string[])var__main_arrini)[1])==null?"":var_23;
+							var__main_ini[7]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "LVM":
 							
-							((string[])var__main_ini)[8]=(var_22=((string[])var__main_arrini)[1])==null?"":var_22;
+							var__main_ini[8]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "DateFormat":
 							
-							((string[])var__main_ini)[9]=(var_21=((string[])var__main_arrini)[1])==null?"":var_21;
+							var__main_ini[9]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "WindSpeedUnits":
 							
-							((string[])var__main_ini)[10]=(var_19=((string[])var__main_arrini)[1])==null?"":var_19;
+							var__main_ini[10]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "RefreshOnLoad":
 							
-							((string[])var__main_ini)[11]=(var_24=((string[])var__main_arrini)[1])==null?"":var_24;
+							var__main_ini[11]=var__main_arrini[1]??"";
 							
 							break;
 						
 						case "Check4Update":
 							
-							((string[])var__main_ini)[12]=(var_25=((string[])var__main_arrini)[1])==null?"":var_25;
+							var__main_ini[12]=var__main_arrini[1]??"";
 							
 							break;
 						
 					}
 					
 					
-					var_1=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine();
-					var_1=var_1==null?"@eof@":var_1;
+					line=((System.IO.StreamReader)htStreams["_main_c1"]).ReadLine()??"@eof@";
 				}
 				
 				// The stream stays registered under "_main_c1" while it is open. It must be
@@ -312,37 +281,19 @@ namespace Dbasic
 				return "";
 			}
 			catch(System.Exception __ex){ ShowError(__ex,"__main_loadini"); }
-			return _result;
+			return "";
 		}
 		
 		private string __main_parseweatherforecast(string var__main_weatherxml)
 		{
-			string _result="";
+			string dayIndex=default(string);
+			string message=default(string);
+			string conditionCode=default(string);
+			string searchStart=default(string);
+			string block=default(string);
+			string blockEnd=default(string);
+			string blockStart=default(string);
 			
-			string var_1=default(string);
-			string var_2=default(string);
-			string var_3=default(string);
-			string var_4=default(string);
-			string var_5=default(string);
-			string var_6=default(string);
-			string var_7=default(string);
-			string var_8=default(string);
-			string var_9=default(string);
-			string var_10=default(string);
-			string var_11=default(string);
-			string var_12=default(string);
-			string var_13=default(string);
-			string var_14=default(string);
-			string var_15=default(string);
-			string var_16=default(string);
-			string var_17=default(string);
-			string var_18=default(string);
-			string var_19=default(string);
-			string var_20=default(string);
-			string var_21=default(string);
-			string var_22=default(string);
-			
-			var __procedureNameForCatch="__main_parseweatherforecast";
 			int __catchLevel=0;
 			try 
 			{
@@ -353,28 +304,13 @@ namespace Dbasic
 				// were saved.
 				if(err__main_parseweatherforecast>0)
 				{
-					var_22=localVars[21];
-					var_21=localVars[20];
-					var_20=localVars[19];
-					var_19=localVars[18];
-					var_18=localVars[17];
-					var_17=localVars[16];
-					var_16=localVars[15];
-					var_15=localVars[14];
-					var_14=localVars[13];
-					var_13=localVars[12];
-					var_12=localVars[11];
-					var_11=localVars[10];
-					var_10=localVars[9];
-					var_9=localVars[8];
-					var_8=localVars[7];
-					var_7=localVars[6];
-					var_6=localVars[5];
-					var_5=localVars[4];
-					var_4=localVars[3];
-					var_3=localVars[2];
-					var_2=localVars[1];
-					var_1=localVars[0];
+					blockStart=localVars[6];
+					blockEnd=localVars[5];
+					block=localVars[4];
+					searchStart=localVars[3];
+					conditionCode=localVars[2];
+					message=localVars[1];
+					dayIndex=localVars[0];
 					
 					// Level 1 clears the flag and skips the loop, so a failed parse returns ""
 					// with whatever days were already filled left in place.
@@ -389,90 +325,90 @@ namespace Dbasic
 				{
 					__catchLevel=1;
 					
-					var_9="0";
+					searchStart="0";
 					
-					var_1="0";
+					dayIndex="0";
 					
 					
 					// The loop reads days 0 to 4. If the feed has fewer tags, IndexOf gives -1 and
 					// SubString fails, which sends control to the resume path.
-					while(System.Double.Parse(var_1,cul)<=4)
+					while(System.Double.Parse(dayIndex,cul)<=4)
 					{
 						
 						// Each block runs from this "<yweather:forecast" tag to the next one; the
 						// search starts at the previous block's end, so the five days are read in
 						// feed order.
-						var_15=var__main_weatherxml.IndexOf("<yweather:forecast",(int)(var_9==""?0d:System.Double.Parse(var_9,cul))).ToString(cul);
+						blockStart=var__main_weatherxml.IndexOf("<yweather:forecast",(int)(searchStart==""?0d:System.Double.Parse(searchStart,cul))).ToString(cul);
 						
 						// The +1 stops the search from finding the same tag again.
-						var_13=var__main_weatherxml.IndexOf("<yweather:forecast",(int)((var_15==""?0d:System.Double.Parse(var_15,cul))+1)).ToString(cul);
+						blockEnd=var__main_weatherxml.IndexOf("<yweather:forecast",(int)((blockStart==""?0d:System.Double.Parse(blockStart,cul))+1)).ToString(cul);
 						
 						
 						// The last forecast tag has no successor, so its block runs to the end of
 						// the text.
-						if(LCompareEqual(var_13,(-1d).ToString(cul)))
+						if(LCompareEqual(blockEnd,(-1d).ToString(cul)))
 						{
-							var_13=var__main_weatherxml.Length.ToString(cul);
+							blockEnd=var__main_weatherxml.Length.ToString(cul);
 						}
 						
-						var_12=this.Other.SubString(var__main_weatherxml,(int)(var_15==""?0d:System.Double.Parse(var_15,cul)),(int)((var_13==""?0d:System.Double.Parse(var_13,cul))-(var_15==""?0d:System.Double.Parse(var_15,cul))));
+						block=this.Other.SubString(var__main_weatherxml,(int)(blockStart==""?0d:System.Double.Parse(blockStart,cul)),(int)((blockEnd==""?0d:System.Double.Parse(blockEnd,cul))-(blockStart==""?0d:System.Double.Parse(blockStart,cul))));
 						
 						
-						((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),0]=__main_parsexmltag(var_12,"day");
+						var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),0]=__main_parsexmltag(block,"day");
 						
 						// English day names from the feed become localized texts 10 to 16. Any
 						// other value is kept as it is.
-						switch((var_7=((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),0])==null?"":var_7)
+						switch(var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),0]??"")
 						{
 							
 							case "Mon":
 								
-								((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),0]=(var_10=((string[])var__main_text)[10])==null?"":var_10;
+								var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),0]=var__main_text[10]??"";
 								
 								break;
 							
 							case "Tue":
 								
-								((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),0]=(var_20=((string[])var__main_text)[11])==null?"":var_20;
+								var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),0]=var__main_text[11]??"";
 								
 								break;
 							
 							case "Wed":
 								
-								((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),0]=(var_5=((string[])var__main_text)[12])==null?"":var_5;
+								var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),0]=var__main_text[12]??"";
 								
 								break;
 							
 							case "Thu":
 								
-								((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),0]=(var_2=((string[])var__main_text)[13])==null?"":var_2;
+								var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),0]=var__main_text[13]??"";
 								
 								break;
 							
 							case "Fri":
 								
-								((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),0]=(var_19=((string[])var__main_text)[14])==null?"":var_19;
+								var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),0]=var__main_text[14]??"";
 								
 								break;
 							
 							case "Sat":
 								
-								((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),0]=(var_14=((string[])var__main_text)[15])==null?"":var_14;
+								var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),0]=var__main_text[15]??"";
 								
 								break;
 							
 							case "Sun":
 								
-								((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),0]=(var_16=((string[])var__main_text)[16])==null?"":var_16;
+								var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),0]=var__main_text[16]??"";
 								
 								break;
 							
 						}
 						
 						
-						((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),5]=__main_parsexmltag(var_12,"code");
+						var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),5]=__main_parsexmltag(block,"code");
 						
-						((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),4]=__main_parsexmltag(var_12,"text");
+						var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),4]=__main_parsexmltag(block,"text");
 						
 						// For non-English languages the condition text is replaced by a localized
 						// one, indexed by the numeric condition code.
@@ -480,46 +416,46 @@ namespace Dbasic
 						{
 							// Code 3200 is kept apart and mapped to slot 48, since it is not a
 							// direct index into the condition table.
-							if(LCompareEqual((var_3=((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),5])==null?"":var_3,"3200"))
+							if(LCompareEqual(var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),5]??"","3200"))
 							{
-								((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),4]=(var_8=((string[])var__main_weathercondtext)[48])==null?"":var_8;
+								var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),4]=var__main_weathercondtext[48]??"";
 							}
 							else
 							{
-								((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),4]=(var_6=((string[])var__main_weathercondtext)[(int)((var_4=((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),5])==null?0d:System.Double.Parse(var_4==""?"0":var_4,cul))])==null?"":var_6;
+								var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),4]=var__main_weathercondtext[(int)((conditionCode=var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),5])==null?0d:System.Double.Parse(conditionCode==""?"0":conditionCode,cul))]??"";
 							}
 						}
 						
-						((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),1]=__main_parsexmltag(var_12,"date");
+						var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),1]=__main_parsexmltag(block,"date");
 						
-						((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),3]=__main_parsexmltag(var_12,"high");
+						var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),3]=__main_parsexmltag(block,"high");
 						
-						((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),2]=__main_parsexmltag(var_12,"low");
+						var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),2]=__main_parsexmltag(block,"low");
 						
 						// Only the "c" setting converts. The feed temperatures are taken as
 						// Fahrenheit and are stored converted in place.
-						if(LCompareEqual((var_17=((string[])var__main_ini)[2])==null?"":var_17,"c"))
+						if(LCompareEqual(var__main_ini[2]??"","c"))
 						{
-							((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),3]=__main_tempf_c((var_18=((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),3])==null?"":var_18);
+							var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),3]=__main_tempf_c(var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),3]??"");
 							
-							((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),2]=__main_tempf_c((var_18=((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),2])==null?"":var_18);
+							var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),2]=__main_tempf_c(var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),2]??"");
 						}
 						
 						
 						// An empty condition text means the tag was missing or had no localized
 						// entry. The day index and raw block are logged, and parsing goes on.
-						if(("" + (var_11=((string[,])var__main_weatherforecast)[(int)(var_1==""?0d:System.Double.Parse(var_1,cul)),4])).Equals(""))
+						if(("" + var__main_weatherforecast[(int)(dayIndex==""?0d:System.Double.Parse(dayIndex,cul)),4]).Equals(""))
 						{
-							var_3="x=" + var_1 + " tag=" + var_12;
+							message="x=" + dayIndex + " tag=" + block;
 							
-							__main_writeerrorlog("ParseWeatherForecast",var_3);
+							__main_writeerrorlog("ParseWeatherForecast",message);
 						}
 						
 						// The next search starts at this block's end, which is the next tag's
 						// position.
-						var_9=var_13;
+						searchStart=blockEnd;
 						
-						var_1=(System.Double.Parse(var_1,cul)+1d).ToString(cul);
+						dayIndex=(System.Double.Parse(dayIndex,cul)+1d).ToString(cul);
 					}
 				}
 				
@@ -533,20 +469,18 @@ namespace Dbasic
 					lastError=__ex;
 					err__main_parseweatherforecast=__catchLevel;
 					
-					localVars=new string[]{var_1,var_2,var_3,var_4,var_5,var_6,var_7,var_8,var_9,var_10,var_11,var_12,var_13,var_14,var_15,var_16,var_17,var_18,var_19,var_20,var_21,var_22};
+					localVars=new string[]{dayIndex,message,conditionCode,searchStart,block,blockEnd,blockStart};
 					
 					return __main_parseweatherforecast(var__main_weatherxml);
 				}
 				
-				ShowError(__ex,__procedureNameForCatch);
+				ShowError(__ex,"__main_parseweatherforecast");
 			}
-			return _result;
+			return "";
 		}
 		
 		private string __main_rbtnfarenheit_click()
 		{
-			string _result="";
-			
 			try 
 			{
 				// Fahrenheit hides the wind-speed unit choices, and "f" is stored in the units
@@ -559,26 +493,20 @@ namespace Dbasic
 				
 				__main_rbtnwindspeedkmh.Visible=System.Boolean.Parse("false".ToLower(cul));
 				
-				((string[])var__main_ini)[2]=@"f";
+				var__main_ini[2]=@"f";
 				
 				return "";
 			}
 			catch(System.Exception __ex){ ShowError(__ex,"__main_rbtnfarenheit_click"); }
-			return _result;
+			return "";
 		}
 		
 		private string __main_getremoterss(string var__main_weatherurl)
 		{
-			string _result="";
+			string rss=default(string);
+			string timeoutMs=default(string);
+			string httpTimeout=default(string);
 			
-			string var_1=default(string);
-			string var_2=default(string);
-			string var_3=default(string);
-			string var_4=default(string);
-			string var_5=default(string);
-			string var_6=default(string);
-			
-			var __procedureNameForCatch="__main_getremoterss";
 			int __catchLevel=0;
 			try 
 			{
@@ -588,12 +516,9 @@ namespace Dbasic
 				// localVars and, with level 1, control skips to the cache fallback below.
 				if(err__main_getremoterss>0)
 				{
-					var_6=localVars[5];
-					var_5=localVars[4];
-					var_2=localVars[3];
-					var_3=localVars[2];
-					var_4=localVars[1];
-					var_1=localVars[0];
+					httpTimeout=localVars[2];
+					timeoutMs=localVars[1];
+					rss=localVars[0];
 					
 					if(err__main_getremoterss==1)
 					{
@@ -614,7 +539,7 @@ namespace Dbasic
 					
 					// httpTimeout is in seconds and the request wants milliseconds, e.g. "30"
 					// becomes 30000. A missing or empty value gives 0.
-					var_3=((((var_5=((string[])var__main_ini)[4])==null?0d:System.Double.Parse(var_5==""?"0":var_5,cul))*1000).ToString(cul));
+					timeoutMs=((((httpTimeout=var__main_ini[4])==null?0d:System.Double.Parse(httpTimeout==""?"0":httpTimeout,cul))*1000).ToString(cul));
 					
 					htControls.Remove("__main_response");
 					
@@ -642,13 +567,13 @@ namespace Dbasic
 					}
 					
 					
-					__main_request.TimeOut=(int)(var_3==""?0d:System.Double.Parse(var_3,cul));
+					__main_request.TimeOut=(int)(timeoutMs==""?0d:System.Double.Parse(timeoutMs,cul));
 					
 					__main_response.Value=__main_request.GetResponse();
 					
 					// Any failure up to the cache writes, including a timeout, goes to the catch
 					// and from there to the cached copies.
-					var_2=__main_response.GetString();
+					rss=__main_response.GetString();
 					
 					__main_response.Close();
 					
@@ -657,7 +582,7 @@ namespace Dbasic
 					htStreams.Add("_main_c1",new CStreamWriter(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\" + var__main_currentlocationcode + ".cache"),false,System.Text.Encoding.ASCII));
 					
 					
-					((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine(var_2);
+					((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine(rss);
 					
 					if(htStreams.Contains("_main_c1"))
 					{
@@ -669,7 +594,7 @@ namespace Dbasic
 					htStreams.Add("_main_c1",new CStreamWriter(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\default.cache"),false,System.Text.Encoding.ASCII));
 					
 					
-					((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine(var_2);
+					((System.IO.StreamWriter)htStreams["_main_c1"]).WriteLine(rss);
 					
 					if(htStreams.Contains("_main_c1"))
 					{
@@ -678,7 +603,7 @@ namespace Dbasic
 						System.GC.Collect();
 					}
 					
-					return var_2;
+					return rss;
 				}
 				
 				
@@ -688,7 +613,7 @@ namespace Dbasic
 				{
 					htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\" + var__main_currentlocationcode + ".cache"),System.Text.Encoding.ASCII));
 					
-					var_2=((System.IO.StreamReader)htStreams["_main_c1"]).ReadToEnd();
+					rss=((System.IO.StreamReader)htStreams["_main_c1"]).ReadToEnd();
 					
 					if(htStreams.Contains("_main_c1"))
 					{
@@ -697,14 +622,14 @@ namespace Dbasic
 						System.GC.Collect();
 					}
 					
-					return var_2;
+					return rss;
 				}
 				
 				if(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\default.cache")).ToString(cul).ToLower(cul)=="true")
 				{
 					htStreams.Add("_main_c1",new CStreamReader(System.IO.Path.Combine(b4pdir,b4pdir+"\\cache\\default.cache"),System.Text.Encoding.ASCII));
 					
-					var_2=((System.IO.StreamReader)htStreams["_main_c1"]).ReadToEnd();
+					rss=((System.IO.StreamReader)htStreams["_main_c1"]).ReadToEnd();
 					
 					if(htStreams.Contains("_main_c1"))
 					{
@@ -713,11 +638,11 @@ namespace Dbasic
 						System.GC.Collect();
 					}
 					
-					return var_2;
+					return rss;
 				}
 				
 				
-				System.Windows.Forms.MessageBox.Show(((var_1=((string[])var__main_text)[18])==null?"":var_1) + "\r\n" + ((var_6=((string[])var__main_text)[19])==null?"":var_6),(var_4=((string[])var__main_text)[20])==null?"":var_4,System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Question,System.Windows.Forms.MessageBoxDefaultButton.Button1);
+				System.Windows.Forms.MessageBox.Show((var__main_text[18]??"") + "\r\n" + (var__main_text[19]??""),var__main_text[20]??"",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Question,System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				
 				// With no form shown yet the program is closed directly; with no copy at all there
 				// is nothing to display.
@@ -739,18 +664,18 @@ namespace Dbasic
 					lastError=__ex;
 					err__main_getremoterss=__catchLevel;
 					
-					// The save order here (1,4,3,2,5,6) must stay paired with the restore order at
+					// The save order here must stay paired with the restore order at
 					// the top, or the values land in the wrong variables.
-					localVars=new string[]{var_1,var_4,var_3,var_2,var_5,var_6};
+					localVars=new string[]{rss,timeoutMs,httpTimeout};
 					
 					// Re-entry takes the offline path: the location's own cache, then
 					// default.cache, else a message and the program closes.
 					return __main_getremoterss(var__main_weatherurl);
 				}
 				
-				ShowError(__ex,__procedureNameForCatch);
+				ShowError(__ex,"__main_getremoterss");
 			}
-			return _result;
+			return "";
 		}
 	}
 }
