@@ -16,58 +16,51 @@ namespace Dbasic
         /// </summary>
         string __main_changetovga()
         {
-            string functionReturnValue = null;
-            string var__Appname__n = null;
-            string var__Appname__type = null;
-            string var__Appname__hh = null;
+            string index = null;
+            string controlType = null;
+            string controlName = null;
 
             
             try
             {
                 
-                const string var__Child = "main";
-                const string var__Modifier = "";
-                
-                var__main_controls = Other.GetControls(var__Child, var__Modifier);
+                var__main_controls = Other.GetControls("main", "");
                 
                 
-                var__Appname__n = "0";
+                index = "0";
                 
                 // Upper bound is the last control index; an empty control list gives -1 and the
                 // loop never runs.
-                double limit1 = (var__main_controls as Array).GetLength(0) - 1d;
-                double step1 = double.Parse(var__Appname__n, cul);
+                double lastIndex = var__main_controls.Length - 1d;
+                double position = double.Parse(index, cul);
                 
                 // The loop index is kept as a culture-formatted string and parsed back each pass,
-                // so step1 and var__Appname__n must stay in step; both advance together below.
-                while (step1 <= limit1)
+                // so position and index must stay in step; both advance together below.
+                while (position <= lastIndex)
                 {
                     
                     {
-                        const string var__Child1 = "main";
-                        string var__Name = (var__main_controls as string[])[int.Parse(var__Appname__n, cul)] ?? "";
+                        controlName = var__main_controls[int.Parse(index, cul)] ?? "";
                         
-                        var__Appname__hh = var__Name;
-                        
-                        var__Appname__type = Other.ControlType(var__Child1, var__Appname__hh);
+                        controlType = Other.ControlType("main", controlName);
                         
                         
                         // Only these control types are rescaled; any other type the form holds
                         // keeps its designer position and size.
-                        if (LCompareEqual(var__Appname__type, "CheckBox") || LCompareEqual(var__Appname__type, "TextBox") || LCompareEqual(var__Appname__type, "Label") || LCompareEqual(var__Appname__type, "Button") || LCompareEqual(var__Appname__type, "Panel") || LCompareEqual(var__Appname__type, "Image") || LCompareEqual(var__Appname__type, "ComboBox") || LCompareEqual(var__Appname__type, "ImageButton") || LCompareEqual(var__Appname__type, "RadioBtn"))
+                        if (LCompareEqual(controlType, "CheckBox") || LCompareEqual(controlType, "TextBox") || LCompareEqual(controlType, "Label") || LCompareEqual(controlType, "Button") || LCompareEqual(controlType, "Panel") || LCompareEqual(controlType, "Image") || LCompareEqual(controlType, "ComboBox") || LCompareEqual(controlType, "ImageButton") || LCompareEqual(controlType, "RadioBtn"))
                         {
 
                             // if it is a vga control then change the size to fit the screen
 
-                            ((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Left) = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Left));
-                            ((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Top) = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Top));
-                            ((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Height) = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Height));
-                            ((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Width) = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Width));
+                            ((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Left) = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Left));
+                            ((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Top) = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Top));
+                            ((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Height) = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Height));
+                            ((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Width) = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Width));
                             // Fonts are scaled only when cPPC is not "true"; otherwise only
                             // position and size change.
                             if ((!(cPPC.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true".ToLower(cul))
                             {
-                                (htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Font = new System.Drawing.Font(((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Font.Name), (float)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Font.Size)), (htControls["_" + Dbasic.Other.FixRuntimeControlName((var__main_controls as Array).GetValue(int.Parse(var__Appname__n, cul)).ToString(), "main").ToLower(cul)] as Control).Font.Style);
+                                (htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Font = new System.Drawing.Font(((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Font.Name), (float)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * ((htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Font.Size)), (htControls["_" + Dbasic.Other.FixRuntimeControlName(controlName, "main").ToLower(cul)] as Control).Font.Style);
                             }
                         }
                                             
@@ -76,8 +69,8 @@ namespace Dbasic
                     
                     
                     {
-                        double step = step1 += 1;
-                        var__Appname__n = step.ToString(cul);
+                        position += 1;
+                        index = position.ToString(cul);
                     }
                     
                 }
@@ -96,14 +89,12 @@ namespace Dbasic
                 __main_vscroll.LargeChange = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * __main_vscroll.LargeChange);
                 __main_vscroll.SmallChange = (int)((var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul)) * __main_vscroll.SmallChange);
                 
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
             catch (Exception ex)
             {
                 ShowError(ex, "__main_changetovga");
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
         }
 
@@ -131,7 +122,6 @@ namespace Dbasic
         
         string __main_chbs2u_click()
         {
-            string functionReturnValue = null;
 
             
             try
@@ -165,14 +155,12 @@ namespace Dbasic
                         break;
                 }
                 
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
             catch (Exception ex)
             {
                 ShowError(ex, "__main_chbs2u_click");
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
         }
 
@@ -210,50 +198,46 @@ namespace Dbasic
         
         string __main_chblocation_click()
         {
-                string var__Appname__wd1_backup = null;
-                string var__Appname__iii = null;
-                string functionReturnValue = null;
+                string oldLocation = null;
+                string slot = null;
             
             try
             {
                 // The slot number is the character at position 11 of the unfixed sender name, so
                 // this handler only works for controls whose name puts a single digit there.
-                var__Appname__iii = Other.UnfixModuleName(sender.Substring(1, sender.Length - 1))[11].ToString(cul);
+                slot = Other.UnfixModuleName(sender.Substring(1, sender.Length - 1))[11].ToString(cul);
                 // The old text is captured before clearing so its cache can still be deleted by
                 // name.
-                var__Appname__wd1_backup = ((htControls["_" + Dbasic.Other.FixRuntimeControlName("txtLocation" + var__Appname__iii, "main").ToLower(cul)] as Control).Text);
+                oldLocation = ((htControls["_" + Dbasic.Other.FixRuntimeControlName("txtLocation" + slot, "main").ToLower(cul)] as Control).Text);
                 
-                (htControls["_" + Dbasic.Other.FixRuntimeControlName("txtLocation" + var__Appname__iii, "main").ToLower(cul)] as Control).Text = "";
+                (htControls["_" + Dbasic.Other.FixRuntimeControlName("txtLocation" + slot, "main").ToLower(cul)] as Control).Text = "";
                 
-                __main_deletelocationcache(var__Appname__wd1_backup);
+                __main_deletelocationcache(oldLocation);
                 
                 (__main_form3 as Control).Refresh();
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
             catch (Exception ex)
             {
                 ShowError(ex, "__main_chblocation_click");
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
             
         }
         
         string __main_chbadd_click()
         {
-            string var__Appname__iii = null;
-            string functionReturnValue = null;
+            string slot = null;
             try
             {
                 // The slot digit sits at position 6 of the unfixed sender name.
-                var__Appname__iii = Other.UnfixModuleName(sender.Substring(1, sender.Length - 1))[6].ToString(cul);
-                __main_pnlsearchlocations_show(var__Appname__iii);
+                slot = Other.UnfixModuleName(sender.Substring(1, sender.Length - 1))[6].ToString(cul);
+                __main_pnlsearchlocations_show(slot);
                 // The response object is recreated for every add; the old entry is removed first
                 // because Add throws on a duplicate key.
                 htControls.Remove("__main_response");
                 __main_response = new HTTP.WebResponse();
-                htControls.Add("__main_response", (__main_response as Object));
+                htControls.Add("__main_response", __main_response);
                 if (!CEnhancedObject.htShemotAzamim.Contains(__main_response))
                 {
                     CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
@@ -261,19 +245,17 @@ namespace Dbasic
                 
                 __main_getlocation();
                 
-                (htControls["_" + Dbasic.Other.FixRuntimeControlName("rbtnLocation" + var__Appname__iii, "main").ToLower(cul)] as CEnhancedRadioBtn).Checked = bool.Parse("true".ToLower(cul));
+                (htControls["_" + Dbasic.Other.FixRuntimeControlName("rbtnLocation" + slot, "main").ToLower(cul)] as CEnhancedRadioBtn).Checked = bool.Parse("true".ToLower(cul));
                 
-                (var__main_location as object[])[int.Parse(var__Appname__iii, cul)] = (htControls["_" + Dbasic.Other.FixRuntimeControlName("txtLocation" + var__Appname__iii, "main").ToLower(cul)] as Control).Text;
-                var__main_locationi = var__Appname__iii;
+                var__main_location[int.Parse(slot, cul)] = (htControls["_" + Dbasic.Other.FixRuntimeControlName("txtLocation" + slot, "main").ToLower(cul)] as Control).Text;
+                var__main_locationi = slot;
                 
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
             catch (Exception ex)
             {
                 ShowError(ex, "__main_chbadd_click");
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
         }
         
@@ -313,11 +295,10 @@ namespace Dbasic
         
         string __main_refreshweather(string var__main_mode)
         {
-            string functionReturnValue = null;
             
             // gets the latest weather data from yahoo
 
-            string var__Appname__wc1 = null;
+            string rss = null;
 
             try
             {
@@ -344,7 +325,7 @@ namespace Dbasic
                         
                         
                         
-                        var__Appname__wc1 = __main_getlocalrss("http://weather.yahooapis.com/forecastrss?p=" + var__main_currentlocationcode + "&d&u=f");
+                        rss = __main_getlocalrss("http://weather.yahooapis.com/forecastrss?p=" + var__main_currentlocationcode + "&d&u=f");
                         
                         break;
                         
@@ -352,14 +333,14 @@ namespace Dbasic
                     default:
                         
                         // get remote rss
-                        var__Appname__wc1 = __main_getremoterss("http://weather.yahooapis.com/forecastrss?p=" + var__main_currentlocationcode + "&d&u=f");
+                        rss = __main_getremoterss("http://weather.yahooapis.com/forecastrss?p=" + var__main_currentlocationcode + "&d&u=f");
                         
                         break;
                 }
                 
                 
-                __main_parseweathercurrent(var__Appname__wc1);
-                __main_parseweatherforecast(var__Appname__wc1);
+                __main_parseweathercurrent(rss);
+                __main_parseweatherforecast(rss);
                 
                 // register the last checked temperature
                 
@@ -421,8 +402,6 @@ namespace Dbasic
                         break;
                 }
                 
-                // force refresh the image
-                
                 __main_flb.MinimizeBox = bool.Parse("true".ToLower(cul));
                 
                 // The form is shown and redrawn only in mode "0"; other modes leave display to the
@@ -442,15 +421,13 @@ namespace Dbasic
                 // below on an exception.
                 __main_messageoff();
                 
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
             catch (Exception ex)
             {
                 __main_messageoff();
                 ShowError(ex, "__main_refreshweather");
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
         }
         
@@ -478,7 +455,6 @@ namespace Dbasic
         
         string __main_flb3_resize()
         {
-            string functionReturnValue = null;
             
             // resize controls to fit better
             // when in landscape or portrait modes
@@ -501,50 +477,45 @@ namespace Dbasic
                     __main_setportraitmode();
                 }
                 
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
             catch (Exception ex)
             {
                 ShowError(ex, "__main_flb3_resize");
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
         }
         
         string __main_form1_mouseup(string var__main_x, string var__main_y)
         {
-            string functionReturnValue = null;
             
             // detect and goto next/previous location
             
-            string var__c = null;
-            string var__b = null;
-            string var__Appname__locationselected = null;
-            string var__location = null;
-            string var__b1 = null;
+            string threshold = null;
+            string direction = null;
+            string locationIndex = null;
+            string locationCode = null;
 
             try
             {
                 // The swipe threshold is 50 unscaled pixels, e.g. 100 pixels at scale 2, so a
                 // swipe needs the same physical length on a scaled screen.
-                var__c = (50d * (var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul))).ToString(cul);
-                var__b = __main_mousemove(var__main_x, var__main_y);
+                threshold = (50d * (var__main_scale == "" ? 0d : double.Parse(var__main_scale, cul))).ToString(cul);
+                direction = __main_mousemove(var__main_x, var__main_y);
                 
                 // An empty direction from __main_mousemove means no swipe was recognised, so
                 // nothing changes.
-                if (LCompareEqual(var__b, ""))
+                if (LCompareEqual(direction, ""))
                 {
-                    functionReturnValue = "";
-                    return functionReturnValue;
+                    return "";
                 }
                 
                 
-                if (LCompareEqual(var__b, "U"))
+                if (LCompareEqual(direction, "U"))
                 {
                     
                     // Up-swipe distance is start minus end because screen Y grows downward.
-                    if (((var__main_sw_y0 == "" ? 0d : double.Parse(var__main_sw_y0, cul)) - (var__main_y == "" ? 0d : double.Parse(var__main_y, cul))) > (var__c == "" ? 0d : double.Parse(var__c, cul)))
+                    if (((var__main_sw_y0 == "" ? 0d : double.Parse(var__main_sw_y0, cul)) - (var__main_y == "" ? 0d : double.Parse(var__main_y, cul))) > (threshold == "" ? 0d : double.Parse(threshold, cul)))
                     {
                         
                         // if user swipes up the screen
@@ -553,10 +524,10 @@ namespace Dbasic
                     }
                 }
                 
-                if (LCompareEqual(var__b, "D"))
+                if (LCompareEqual(direction, "D"))
                 {
                     
-                    if (((var__main_y == "" ? 0d : double.Parse(var__main_y, cul)) - (var__main_sw_y0 == "" ? 0d : double.Parse(var__main_sw_y0, cul))) > (var__c == "" ? 0d : double.Parse(var__c, cul)))
+                    if (((var__main_y == "" ? 0d : double.Parse(var__main_y, cul)) - (var__main_sw_y0 == "" ? 0d : double.Parse(var__main_sw_y0, cul))) > (threshold == "" ? 0d : double.Parse(threshold, cul)))
                     {
                         
                         // if user swipes down the screen
@@ -565,46 +536,45 @@ namespace Dbasic
                     
                 }
                 
-                if (LCompareEqual(var__b, "H"))
+                if (LCompareEqual(direction, "H"))
                 {
-                    var__Appname__locationselected = var__main_locationi;
-                    if (((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) - (var__main_sw_x0 == "" ? 0d : double.Parse(var__main_sw_x0, cul))) > (var__c == "" ? 0d : double.Parse(var__c, cul)))
+                    locationIndex = var__main_locationi;
+                    if (((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) - (var__main_sw_x0 == "" ? 0d : double.Parse(var__main_sw_x0, cul))) > (threshold == "" ? 0d : double.Parse(threshold, cul)))
                     {
                         
                         // Rightward search only runs if the current index is below
                         // var__main_locationsnb, so the loop below always ends at that count.
-                        if ((var__Appname__locationselected == "" ? 0d : double.Parse(var__Appname__locationselected, cul)) < (var__main_locationsnb == "" ? 0d : double.Parse(var__main_locationsnb, cul)))
+                        if ((locationIndex == "" ? 0d : double.Parse(locationIndex, cul)) < (var__main_locationsnb == "" ? 0d : double.Parse(var__main_locationsnb, cul)))
                         {
                             for (;;)
                             {
                                 // if user swipes to the right
-                                var__Appname__locationselected = ((var__Appname__locationselected == "" ? 0d : double.Parse(var__Appname__locationselected, cul)) + 1d).ToString(cul);
+                                locationIndex = ((locationIndex == "" ? 0d : double.Parse(locationIndex, cul)) + 1d).ToString(cul);
                                 
                                 
                                 // get next location in list
-                                var__location = (var__main_location as string[])[int.Parse(var__Appname__locationselected, cul)] ?? "";
+                                locationCode = (var__main_location as string[])[int.Parse(locationIndex, cul)] ?? "";
                                 
                                 
                                 // Empty slots are skipped; the first filled slot becomes the
                                 // current location and its stored text is used as the location
                                 // code.
-                                if (!LCompareEqual(var__location, ""))
+                                if (!LCompareEqual(locationCode, ""))
                                 {
                                     
                                     // there is a location in this selection
-                                    var__main_locationi = var__Appname__locationselected;
-                                    var__main_currentlocationcode = (var__main_location as string[])[int.Parse(var__Appname__locationselected, cul)] ?? "";
+                                    var__main_locationi = locationIndex;
+                                    var__main_currentlocationcode = (var__main_location as string[])[int.Parse(locationIndex, cul)] ?? "";
                                     
                                     // Mode "2" drops the default cache and reloads from the local
                                     // copy for the new location, then redraws.
                                     __main_refreshweather("2");       
                                         
-                                    functionReturnValue = "";
-                                    return functionReturnValue;
+                                    return "";
                                 }
                                 
                                 // if never found a selection then get out
-                                if (CompareEqual(var__Appname__locationselected, var__main_locationsnb))
+                                if (CompareEqual(locationIndex, var__main_locationsnb))
                                 {
                                     break;
                                 }
@@ -612,49 +582,46 @@ namespace Dbasic
                         }
                     }
 
-                    if (((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) - (var__main_sw_x0 == "" ? 0d : double.Parse(var__main_sw_x0, cul))) < 0d - (var__c == "" ? 0d : double.Parse(var__c, cul)))
+                    if (((var__main_x == "" ? 0d : double.Parse(var__main_x, cul)) - (var__main_sw_x0 == "" ? 0d : double.Parse(var__main_sw_x0, cul))) < 0d - (threshold == "" ? 0d : double.Parse(threshold, cul)))
                     {
                         // Leftward search stops at index 0, so slot 0 is checked but never passed.
-                        if ((var__Appname__locationselected == "" ? 0d : double.Parse(var__Appname__locationselected, cul)) > 0d)
+                        if ((locationIndex == "" ? 0d : double.Parse(locationIndex, cul)) > 0d)
                         {
                             do
                             {
                                 // if user swipes to the left
-                                var__Appname__locationselected = ((var__Appname__locationselected == "" ? 0d : double.Parse(var__Appname__locationselected, cul)) - 1d).ToString(cul);
+                                locationIndex = ((locationIndex == "" ? 0d : double.Parse(locationIndex, cul)) - 1d).ToString(cul);
                                 
                                 
                                 // get previous location in list
-                                var__b1 = (var__main_location as string[])[int.Parse(var__Appname__locationselected, cul)] ?? "";
+                                locationCode = (var__main_location as string[])[int.Parse(locationIndex, cul)] ?? "";
                                 
                                 
-                                if (!LCompareEqual(var__b1, ""))
+                                if (!LCompareEqual(locationCode, ""))
                                 {
                                     
-                                    var__main_locationi = var__Appname__locationselected;
-                                    var__main_currentlocationcode = (var__main_location as string[])[int.Parse(var__Appname__locationselected, cul)] ?? "";
+                                    var__main_locationi = locationIndex;
+                                    var__main_currentlocationcode = (var__main_location as string[])[int.Parse(locationIndex, cul)] ?? "";
                                     
                                     
                                     __main_refreshweather("2");                      
                                         
-                                    functionReturnValue = "";
-                                    return functionReturnValue;
+                                    return "";
                                 }
                             }
-                            while (!LCompareEqual(var__Appname__locationselected, "0"));
+                            while (!LCompareEqual(locationIndex, "0"));
                             
                         }
                     }
                 }
                 
                 
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
             catch (Exception ex)
             {
                 ShowError(ex, "__main_form1_mouseup");
-                functionReturnValue = "";
-                return functionReturnValue;
+                return "";
             }
         }
         
