@@ -71,7 +71,7 @@ namespace Dbasic {
     /// </summary>
     private string __main_cbxalphabet_selectionchanged(string var__main_index,string var__main_value)
     {
-      string var__main_ad = "";
+      string var__main_page = "";
       try {
         if (LCompareEqual(var__main_value,"A")) {
           // var__main_regioni picks the entry in __main_al2. An empty value selects entry 0.
@@ -82,8 +82,8 @@ namespace Dbasic {
           var__main_txt += Other.SubString(__main_al2[((int)((var__main_regioni).Equals("") ? 0.0 : Double.Parse(var__main_regioni,cul)))].ToString(),0,(int)(__main_al2[((int)((var__main_regioni).Equals("") ? 0.0 : Double.Parse(var__main_regioni,cul)))].ToString().Length-14));
           var__main_txt = var__main_txt+"_"+((ListControl)__main_cbxalphabet).Items[((int)((var__main_index).Equals("") ? 0.0 : Double.Parse(var__main_index,cul)))]+"/regional.html";
         }
-        var__main_ad = __main_webrequest(var__main_txt);
-        __main_browsesubregional(var__main_ad);
+        var__main_page = __main_webrequest(var__main_txt);
+        __main_browsesubregional(var__main_page);
         return "";
       }
       catch(Exception e) {
@@ -116,14 +116,7 @@ namespace Dbasic {
     /// </summary>
     private string __main_updatesettings()
     {
-      string var__main_1_6 = "";
-      string var__main_i = "";
-      string var__main_returntout = "";
-      string var__main_returnclickground = "";
-      string var__main_lvm = "";
-      string var__main_errorlogging = "";
-      string var__main_autorefresh_i = "";
-      string var__main_s2u = "";
+      string var__main_index = "";
       try {
         __main_al1.Clear();
         // The theme combo box is rebuilt from the entries of the themes folder. The "themes\"
@@ -131,48 +124,39 @@ namespace Dbasic {
         // var__main_ini[0].
         Other.DirSearch("__main_al1",b4pdir+"\\themes","*");
         __main_cbxsettingstheme.Items.Clear();
-        var__main_1_6 = "0";
+        var__main_index = "0";
         // Runs 0 through Count - 1. With an empty folder the end is -1 and the body never runs, so
         // no theme is selected.
-        for(double var__main_1_6Step = 1, var__main_1_6End = ((double)((__main_al1.Count) - (1)))*var__main_1_6Step;(var__main_1_6Step >= 0 ? ((Double.Parse(var__main_1_6)) <= var__main_1_6End) : ((Double.Parse(var__main_1_6)) >= var__main_1_6End));var__main_1_6 = ((Double.Parse(var__main_1_6))+var__main_1_6Step).ToString(cul)) {
-          var__main_txt = (Other.SubString(__main_al1[((int)((var__main_1_6).Equals("") ? 0.0 : Double.Parse(var__main_1_6,cul)))].ToString(),(int)((b4pdir+"\\themes\\").Length),(int)(__main_al1[((int)((var__main_1_6).Equals("") ? 0.0 : Double.Parse(var__main_1_6,cul)))].ToString().Length-(b4pdir+"\\themes\\").Length)));
+        for(double var__main_indexStep = 1, var__main_indexEnd = ((double)((__main_al1.Count) - (1)))*var__main_indexStep;(var__main_indexStep >= 0 ? ((Double.Parse(var__main_index)) <= var__main_indexEnd) : ((Double.Parse(var__main_index)) >= var__main_indexEnd));var__main_index = ((Double.Parse(var__main_index))+var__main_indexStep).ToString(cul)) {
+          var__main_txt = (Other.SubString(__main_al1[((int)((var__main_index).Equals("") ? 0.0 : Double.Parse(var__main_index,cul)))].ToString(),(int)((b4pdir+"\\themes\\").Length),(int)(__main_al1[((int)((var__main_index).Equals("") ? 0.0 : Double.Parse(var__main_index,cul)))].ToString().Length-(b4pdir+"\\themes\\").Length)));
           __main_cbxsettingstheme.Items.Add(var__main_txt);
-          string __Compare1281 = var__main_txt;
-          string __Compare1282 = ((string[])var__main_ini)[0];
-          var__main_returnclickground = __Compare1282;
           // A null var__main_ini[0] is compared as "", so it selects nothing unless an entry has
           // an empty name.
-          if (CompareEqual(__Compare1281,(__Compare1282 == null? "" :var__main_returnclickground))) {
-            ((ListControl)__main_cbxsettingstheme).SelectedIndex = ((int)((var__main_1_6).Equals("") ? 0.0 : Double.Parse(var__main_1_6,cul)));
+          if (CompareEqual(var__main_txt,((string[])var__main_ini)[0] ?? "")) {
+            ((ListControl)__main_cbxsettingstheme).SelectedIndex = ((int)((var__main_index).Equals("") ? 0.0 : Double.Parse(var__main_index,cul)));
           }
         }
         __main_txthttpsetting.Text = ((string[])var__main_ini)[4];
         __main_txtrefreshsetting.Text = ((string[])var__main_ini)[3];
-        var__main_1_6 = "0";
+        var__main_index = "0";
         // Inclusive bound again: txtLocation0 through txtLocation<locationsnb> are all filled from
         // var__main_location.
-        for(double var__main_1_6Step = 1, var__main_1_6End = ((double)(((var__main_locationsnb).Equals("") ? 0.0 : Double.Parse(var__main_locationsnb,cul))))*var__main_1_6Step;(var__main_1_6Step >= 0 ? ((Double.Parse(var__main_1_6)) <= var__main_1_6End) : ((Double.Parse(var__main_1_6)) >= var__main_1_6End));var__main_1_6 = ((Double.Parse(var__main_1_6))+var__main_1_6Step).ToString(cul)) {
-          ((CEnhancedTextBox)htControls[("_"+Other.FixRuntimeControlName("txtLocation"+var__main_1_6,"main").ToLower(cul))]).Text = ((string[])var__main_location)[((int)((var__main_1_6).Equals("") ? 0.0 : Double.Parse(var__main_1_6,cul)))];
+        for(double var__main_indexStep = 1, var__main_indexEnd = ((double)(((var__main_locationsnb).Equals("") ? 0.0 : Double.Parse(var__main_locationsnb,cul))))*var__main_indexStep;(var__main_indexStep >= 0 ? ((Double.Parse(var__main_index)) <= var__main_indexEnd) : ((Double.Parse(var__main_index)) >= var__main_indexEnd));var__main_index = ((Double.Parse(var__main_index))+var__main_indexStep).ToString(cul)) {
+          ((CEnhancedTextBox)htControls[("_"+Other.FixRuntimeControlName("txtLocation"+var__main_index,"main").ToLower(cul))]).Text = ((string[])var__main_location)[((int)((var__main_index).Equals("") ? 0.0 : Double.Parse(var__main_index,cul)))];
         }
-        string __Compare1283 = ((string[])var__main_ini)[6];
-        var__main_1_6 = __Compare1283;
-        if (LCompareEqual(__Compare1283 == null? "" :var__main_1_6,"0")) {
+        if (LCompareEqual(((string[])var__main_ini)[6] ?? "","0")) {
           __main_chberrorlogging.Checked = bool.Parse("false".ToLower(cul));
         }
         else {
           __main_chberrorlogging.Checked = bool.Parse("true".ToLower(cul));
         }
-        string __Compare1284 = ((string[])var__main_ini)[7];
-        var__main_returnclickground = __Compare1284;
-        if (LCompareEqual(__Compare1284 == null? "" :var__main_returnclickground,"0")) {
+        if (LCompareEqual(((string[])var__main_ini)[7] ?? "","0")) {
           __main_chbs2u.Checked = bool.Parse("false".ToLower(cul));
         }
         else {
           __main_chbs2u.Checked = bool.Parse("true".ToLower(cul));
         }
-        string __Compare1285 = ((string[])var__main_ini)[8];
-        var__main_1_6 = __Compare1285;
-        if (LCompareEqual(__Compare1285 == null? "" :var__main_1_6,"0")) {
+        if (LCompareEqual(((string[])var__main_ini)[8] ?? "","0")) {
           __main_chblvm.Checked = bool.Parse("false".ToLower(cul));
         }
         else {
@@ -230,32 +214,31 @@ namespace Dbasic {
     /// </summary>
     private string __main_mousemove(string var__main_x,string var__main_y)
     {
-      string var__main_ab = "";
-      string var__main_g = "";
-      string var__main_conversion = "";
-      string var__main_r = "";
-      string var__main_225 = "";
-      string var__main_i = "";
-      string var__main_hh = "";
-      string var__main_1_2 = "";
+      string var__main_hleft = "";
+      string var__main_hright = "";
+      string var__main_htop = "";
+      string var__main_hbottom = "";
+      string var__main_vleft = "";
+      string var__main_vright = "";
+      string var__main_vtop = "";
+      string var__main_vbottom = "";
       try {
         (50.0*((var__main_scale).Equals("") ? 0.0 : Double.Parse(var__main_scale,cul))).ToString(cul);
-        var__main_ab = (("10")).ToString(cul);
-        var__main_i = (("180")).ToString(cul);
-        var__main_hh = (("70")).ToString(cul);
-        var__main_225 = (("180")).ToString(cul);
-        var__main_conversion = (("70")).ToString(cul);
-        var__main_g = (("160")).ToString(cul);
-        var__main_r = (("10")).ToString(cul);
-        var__main_1_2 = (("230")).ToString(cul);
-        if ((((var__main_x).Equals("") ? 0.0 : Double.Parse(var__main_x,cul)) > ((var__main_ab).Equals("") ? 0.0 : Double.Parse(var__main_ab,cul))) && (((var__main_x).Equals("") ? 0.0 : Double.Parse(var__main_x,cul)) < ((var__main_i).Equals("") ? 0.0 : Double.Parse(var__main_i,cul))) && (((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul)) > ((var__main_hh).Equals("") ? 0.0 : Double.Parse(var__main_hh,cul))) && (((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul)) < ((var__main_225).Equals("") ? 0.0 : Double.Parse(var__main_225,cul))) && (((var__main_sw_x0).Equals("") ? 0.0 : Double.Parse(var__main_sw_x0,cul)) > ((var__main_ab).Equals("") ? 0.0 : Double.Parse(var__main_ab,cul))) && (((var__main_sw_x0).Equals("") ? 0.0 : Double.Parse(var__main_sw_x0,cul)) < ((var__main_i).Equals("") ? 0.0 : Double.Parse(var__main_i,cul))) && (((var__main_sw_y0).Equals("") ? 0.0 : Double.Parse(var__main_sw_y0,cul)) > ((var__main_hh).Equals("") ? 0.0 : Double.Parse(var__main_hh,cul))) && (((var__main_sw_y0).Equals("") ? 0.0 : Double.Parse(var__main_sw_y0,cul)) < ((var__main_225).Equals("") ? 0.0 : Double.Parse(var__main_225,cul)))) {
+        var__main_hleft = "10";
+        var__main_hright = "180";
+        var__main_htop = "70";
+        var__main_hbottom = "180";
+        var__main_vleft = "70";
+        var__main_vright = "160";
+        var__main_vtop = "10";
+        var__main_vbottom = "230";
+        if ((((var__main_x).Equals("") ? 0.0 : Double.Parse(var__main_x,cul)) > ((var__main_hleft).Equals("") ? 0.0 : Double.Parse(var__main_hleft,cul))) && (((var__main_x).Equals("") ? 0.0 : Double.Parse(var__main_x,cul)) < ((var__main_hright).Equals("") ? 0.0 : Double.Parse(var__main_hright,cul))) && (((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul)) > ((var__main_htop).Equals("") ? 0.0 : Double.Parse(var__main_htop,cul))) && (((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul)) < ((var__main_hbottom).Equals("") ? 0.0 : Double.Parse(var__main_hbottom,cul))) && (((var__main_sw_x0).Equals("") ? 0.0 : Double.Parse(var__main_sw_x0,cul)) > ((var__main_hleft).Equals("") ? 0.0 : Double.Parse(var__main_hleft,cul))) && (((var__main_sw_x0).Equals("") ? 0.0 : Double.Parse(var__main_sw_x0,cul)) < ((var__main_hright).Equals("") ? 0.0 : Double.Parse(var__main_hright,cul))) && (((var__main_sw_y0).Equals("") ? 0.0 : Double.Parse(var__main_sw_y0,cul)) > ((var__main_htop).Equals("") ? 0.0 : Double.Parse(var__main_htop,cul))) && (((var__main_sw_y0).Equals("") ? 0.0 : Double.Parse(var__main_sw_y0,cul)) < ((var__main_hbottom).Equals("") ? 0.0 : Double.Parse(var__main_hbottom,cul)))) {
           return "H";
         }
-        if ((((var__main_x).Equals("") ? 0.0 : Double.Parse(var__main_x,cul)) > ((var__main_conversion).Equals("") ? 0.0 : Double.Parse(var__main_conversion,cul))) && (((var__main_x).Equals("") ? 0.0 : Double.Parse(var__main_x,cul)) < ((var__main_g).Equals("") ? 0.0 : Double.Parse(var__main_g,cul))) && (((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul)) > ((var__main_r).Equals("") ? 0.0 : Double.Parse(var__main_r,cul))) && (((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul)) < ((var__main_1_2).Equals("") ? 0.0 : Double.Parse(var__main_1_2,cul))) && (((var__main_sw_x0).Equals("") ? 0.0 : Double.Parse(var__main_sw_x0,cul)) > ((var__main_conversion).Equals("") ? 0.0 : Double.Parse(var__main_conversion,cul))) && (((var__main_sw_x0).Equals("") ? 0.0 : Double.Parse(var__main_sw_x0,cul)) < ((var__main_g).Equals("") ? 0.0 : Double.Parse(var__main_g,cul))) && (((var__main_sw_y0).Equals("") ? 0.0 : Double.Parse(var__main_sw_y0,cul)) > ((var__main_r).Equals("") ? 0.0 : Double.Parse(var__main_r,cul))) && (((var__main_sw_y0).Equals("") ? 0.0 : Double.Parse(var__main_sw_y0,cul)) < ((var__main_1_2).Equals("") ? 0.0 : Double.Parse(var__main_1_2,cul)))) {
+        if ((((var__main_x).Equals("") ? 0.0 : Double.Parse(var__main_x,cul)) > ((var__main_vleft).Equals("") ? 0.0 : Double.Parse(var__main_vleft,cul))) && (((var__main_x).Equals("") ? 0.0 : Double.Parse(var__main_x,cul)) < ((var__main_vright).Equals("") ? 0.0 : Double.Parse(var__main_vright,cul))) && (((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul)) > ((var__main_vtop).Equals("") ? 0.0 : Double.Parse(var__main_vtop,cul))) && (((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul)) < ((var__main_vbottom).Equals("") ? 0.0 : Double.Parse(var__main_vbottom,cul))) && (((var__main_sw_x0).Equals("") ? 0.0 : Double.Parse(var__main_sw_x0,cul)) > ((var__main_vleft).Equals("") ? 0.0 : Double.Parse(var__main_vleft,cul))) && (((var__main_sw_x0).Equals("") ? 0.0 : Double.Parse(var__main_sw_x0,cul)) < ((var__main_vright).Equals("") ? 0.0 : Double.Parse(var__main_vright,cul))) && (((var__main_sw_y0).Equals("") ? 0.0 : Double.Parse(var__main_sw_y0,cul)) > ((var__main_vtop).Equals("") ? 0.0 : Double.Parse(var__main_vtop,cul))) && (((var__main_sw_y0).Equals("") ? 0.0 : Double.Parse(var__main_sw_y0,cul)) < ((var__main_vbottom).Equals("") ? 0.0 : Double.Parse(var__main_vbottom,cul)))) {
           // The up/down choice compares the current y with the first box's top edge of 70, not
           // with the start point. So y = 50 always gives "U", even when the stroke moved downward.
-          var__main_conversion = (((((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul))) > ((var__main_hh).Equals("") ? 0.0 : Double.Parse(var__main_hh,cul)))) ? "D" : ("U");
-          return var__main_conversion;
+          return (((((var__main_y).Equals("") ? 0.0 : Double.Parse(var__main_y,cul))) > ((var__main_htop).Equals("") ? 0.0 : Double.Parse(var__main_htop,cul)))) ? "D" : ("U");
         }
         return "";
       }
@@ -300,45 +283,40 @@ namespace Dbasic {
     }
     private string __main_editlocations()
     {
-      string var__main_f = "";
-      string ____main_y = "";
-      string var__main_ii = "";
-      string var__main_jj = "";
-      string var__main_2_3 = "";
+      string var__main_bottomedge = "";
+      string var__main_topedge = "";
+      string var__main_index = "";
       try {
         // The location panel fills the gap between the bottom of the top panel and the top of the
         // bottom panel. Example: top panel at 0 with height 40 and bottom panel at 260 gives a
         // height of 220.
-        var__main_ii = (((double)(((__main_pnltop).Top) + ((__main_pnltop).Height)))).ToString(cul);
-        ____main_y = (((__main_pnlbottom).Top)).ToString(cul);
-        ((Control)__main_pnllocations1).Height = ((int)(((____main_y).Equals("") ? 0.0 : Double.Parse(____main_y,cul)) - ((var__main_ii).Equals("") ? 0.0 : Double.Parse(var__main_ii,cul))));
+        var__main_topedge = (((double)(((__main_pnltop).Top) + ((__main_pnltop).Height)))).ToString(cul);
+        var__main_bottomedge = (((__main_pnlbottom).Top)).ToString(cul);
+        ((Control)__main_pnllocations1).Height = ((int)(((var__main_bottomedge).Equals("") ? 0.0 : Double.Parse(var__main_bottomedge,cul)) - ((var__main_topedge).Equals("") ? 0.0 : Double.Parse(var__main_topedge,cul))));
         ((Control)__main_pnllocations1).Visible = bool.Parse("true".ToLower(cul));
         ((Control)__main_pnlsettings).Visible = bool.Parse("false".ToLower(cul));
         ((Control)__main_pnllanguage).Visible = bool.Parse("false".ToLower(cul));
         ((Control)__main_lbllocationdescription).Visible = bool.Parse("true".ToLower(cul));
         __main_chblocation0.Visible = bool.Parse("false".ToLower(cul));
-        var__main_2_3 = "0";
+        var__main_index = "0";
         // The upper bound is inclusive, so this visits indices 0 through locationsnb.
         // var__main_location therefore needs at least locationsnb + 1 entries. The same holds for
         // the rbtnLocation controls.
-        for(double var__main_2_3Step = 1, var__main_2_3End = ((double)(((var__main_locationsnb).Equals("") ? 0.0 : Double.Parse(var__main_locationsnb,cul))))*var__main_2_3Step;(var__main_2_3Step >= 0 ? ((Double.Parse(var__main_2_3)) <= var__main_2_3End) : ((Double.Parse(var__main_2_3)) >= var__main_2_3End));var__main_2_3 = ((Double.Parse(var__main_2_3))+var__main_2_3Step).ToString(cul)) {
+        for(double var__main_indexStep = 1, var__main_indexEnd = ((double)(((var__main_locationsnb).Equals("") ? 0.0 : Double.Parse(var__main_locationsnb,cul))))*var__main_indexStep;(var__main_indexStep >= 0 ? ((Double.Parse(var__main_index)) <= var__main_indexEnd) : ((Double.Parse(var__main_index)) >= var__main_indexEnd));var__main_index = ((Double.Parse(var__main_index))+var__main_indexStep).ToString(cul)) {
           if (!LCompareEqual(var__main_currentlocationcode,"")) {
-            string __Compare1286 = var__main_currentlocationcode;
-            string __Compare1287 = ((string[])var__main_location)[((int)((var__main_2_3).Equals("") ? 0.0 : Double.Parse(var__main_2_3,cul)))];
-            var__main_f = __Compare1287;
-            if (CompareEqual(__Compare1286,(__Compare1287 == null? "" :var__main_f))) {
-              ((CEnhancedRadioBtn)htControls[("_"+Other.FixRuntimeControlName("rbtnLocation"+var__main_2_3,"main").ToLower(cul))]).Checked = bool.Parse("true".ToLower(cul));
+            if (CompareEqual(var__main_currentlocationcode,((string[])var__main_location)[((int)((var__main_index).Equals("") ? 0.0 : Double.Parse(var__main_index,cul)))] ?? "")) {
+              ((CEnhancedRadioBtn)htControls[("_"+Other.FixRuntimeControlName("rbtnLocation"+var__main_index,"main").ToLower(cul))]).Checked = bool.Parse("true".ToLower(cul));
               // var__main_locationi keeps the index as text, matching how the loop counter is
               // stored.
-              var__main_locationi = var__main_2_3;
+              var__main_locationi = var__main_index;
               break;
             }
           }
         }
         // The loop only finishes past var__main_locationsnb when nothing matched. The
-        // var__main_2_3 counter is then locationsnb + 1. This check falls back to location 0. An
+        // var__main_index counter is then locationsnb + 1. This check falls back to location 0. An
         // empty var__main_currentlocationcode also falls through to this branch.
-        if ((((var__main_2_3).Equals("") ? 0.0 : Double.Parse(var__main_2_3,cul)))>(((var__main_locationsnb).Equals("") ? 0.0 : Double.Parse(var__main_locationsnb,cul)))) {
+        if ((((var__main_index).Equals("") ? 0.0 : Double.Parse(var__main_index,cul)))>(((var__main_locationsnb).Equals("") ? 0.0 : Double.Parse(var__main_locationsnb,cul)))) {
           __main_rbtnlocation0.Checked = bool.Parse("true".ToLower(cul));
           // The ?? keeps var__main_currentlocationcode non-null, so the "" comparison at the top
           // of the loop still holds on the next call.
