@@ -21,7 +21,7 @@ namespace Dbasic {
 				// Each parsed date is turned into a number and the difference is divided by
 				// 864000000000, the tick count of one day (10,000,000 ticks per second × 86,400).
 				// For example, 01/01/2010 to 01/03/2010 gives 2.
-				return ((((string.IsNullOrEmpty(var__main_dt2int))?(0):((double.Parse(var__main_dt2int, cul)))) - ((string.IsNullOrEmpty(var__main_dt1int))?(0):((double.Parse(var__main_dt1int, cul))))) / 864000000000).ToString(cul);
+				return ((((string.IsNullOrEmpty(var__main_dt2int))?(0):((double.Parse(var__main_dt2int, cul)))) - ((string.IsNullOrEmpty(var__main_dt1int))?(0):((double.Parse(var__main_dt1int, cul))))) / TimeSpan.TicksPerDay).ToString(cul);
 			}
 			if (LCompareEqual( var__main_units, "h")) {
 				timeFormat = "HH:mm".Replace("M", "m").Replace("S", "s").Replace("T", "t");
@@ -30,14 +30,14 @@ namespace Dbasic {
 				// Divides by 36000000000, the ticks in one hour. Only "HH:mm" is parsed, so both
 				// values fall on the same day: 08:00 to 10:30 gives 2.5, and an earlier dt2 gives
 				// a negative result.
-				return ((((string.IsNullOrEmpty(var__main_dt2int))?(0):((double.Parse(var__main_dt2int, cul)))) - ((string.IsNullOrEmpty(var__main_dt1int))?(0):((double.Parse(var__main_dt1int, cul))))) / 36000000000).ToString(cul);
+				return ((((string.IsNullOrEmpty(var__main_dt2int))?(0):((double.Parse(var__main_dt2int, cul)))) - ((string.IsNullOrEmpty(var__main_dt1int))?(0):((double.Parse(var__main_dt1int, cul))))) / TimeSpan.TicksPerHour).ToString(cul);
 			}
 			if (LCompareEqual( var__main_units, "m")) {
 				timeFormat = "HH:mm".Replace("M", "m").Replace("S", "s").Replace("T", "t");
 				var__main_dt1int = Other.DateTimeParse(var__main_dt1, timeFormat).ToString(cul);
 				var__main_dt2int = Other.DateTimeParse(var__main_dt2, timeFormat).ToString(cul);
 				// Divides by 600000000, the ticks in one minute, so 08:00 to 10:30 gives 150.
-				return ((((string.IsNullOrEmpty(var__main_dt2int))?(0):((double.Parse(var__main_dt2int, cul)))) - ((string.IsNullOrEmpty(var__main_dt1int))?(0):((double.Parse(var__main_dt1int, cul))))) / 600000000).ToString(cul);
+				return ((((string.IsNullOrEmpty(var__main_dt2int))?(0):((double.Parse(var__main_dt2int, cul)))) - ((string.IsNullOrEmpty(var__main_dt1int))?(0):((double.Parse(var__main_dt1int, cul))))) / TimeSpan.TicksPerMinute).ToString(cul);
 			}
 			if (LCompareEqual( var__main_units, "s")) {
 				// Seconds use "HH:mm:ss" while hours and minutes use "HH:mm", so callers must pass
@@ -46,7 +46,7 @@ namespace Dbasic {
 				var__main_dt1int = Other.DateTimeParse(var__main_dt1, timeFormat).ToString(cul);
 				var__main_dt2int = Other.DateTimeParse(var__main_dt2, timeFormat).ToString(cul);
 				// Divides by 10000000, the ticks in one second.
-				return ((((string.IsNullOrEmpty(var__main_dt2int))?(0):((double.Parse(var__main_dt2int, cul)))) - ((string.IsNullOrEmpty(var__main_dt1int))?(0):((double.Parse(var__main_dt1int, cul))))) / 10000000).ToString(cul);
+				return ((((string.IsNullOrEmpty(var__main_dt2int))?(0):((double.Parse(var__main_dt2int, cul)))) - ((string.IsNullOrEmpty(var__main_dt1int))?(0):((double.Parse(var__main_dt1int, cul))))) / TimeSpan.TicksPerSecond).ToString(cul);
 			}
 			return "";
 		} 

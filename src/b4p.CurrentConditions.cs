@@ -253,7 +253,7 @@ namespace Dbasic
 				bool matched = false;
 				string language = var__main_language_i;
 				// The loop runs at most twice. A nonempty, unknown language breaks with no file
-				// chosen. An empty one is retried once as "0", which is also nonempty and breaks.
+				// chosen. An empty one is retried once as "0", which is var__main_cenglish.
 				while (true) {
 					if (language == var__main_cenglish) {
 						fileName = b4pdir + "\\lng\\WeatherE.txt";

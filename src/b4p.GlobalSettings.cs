@@ -147,8 +147,8 @@ namespace Dbasic
          index = "0";
         count = (this.var__main_locationsnb == "") ? 0d : double.Parse( this.var__main_locationsnb , cul );
         position = double.Parse( index , cul );
-        // The loop is inclusive, so it covers slots 0 through var__main_locationsnb, which is one
-        // more than the count. Each slot's text is copied from its runtime-named txtLocation
+        // The loop is inclusive, so it covers slots 0 through var__main_locationsnb, one slot more
+        // than that number. Each slot's text is copied from its runtime-named txtLocation
         // control.
         while( position <= count )
         {

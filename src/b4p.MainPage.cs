@@ -5,13 +5,13 @@ using System.Windows.Forms;
 namespace Dbasic {
 public partial class b4p {
  string __main_setmainpage() {
-string left = "", right = "", lineTop = "", lineBottom = "", edge = "", location = "", textFont = "", dateText = "", dateOffset = "", dayTitle = "", condition = "", temperatures = "";
+string left = "", right = "", lineTop = "", lineBottom = "", edge = "", location = "", textFont = "", dateText = "", dateOffset = "", dayTitle = "", dayName = "", temperatures = "";
 int errorStep = 0;
 try {
 // A non-zero value here means this is the re-entry made by the catch block rather than a normal
 // call.
 if (err__main_setmainpage > 0)
-{left = localVars[0];right = localVars[1];lineTop = localVars[2];lineBottom = localVars[3];edge = localVars[4];location = localVars[5];textFont = localVars[6];dateText = localVars[7];dateOffset = localVars[8];dayTitle = localVars[9];condition = localVars[10];temperatures = localVars[11];
+{left = localVars[0];right = localVars[1];lineTop = localVars[2];lineBottom = localVars[3];edge = localVars[4];location = localVars[5];textFont = localVars[6];dateText = localVars[7];dateOffset = localVars[8];dayTitle = localVars[9];dayName = localVars[10];temperatures = localVars[11];
 if (err__main_setmainpage == 1)
 {err__main_setmainpage = 0;
 return "";}
@@ -195,11 +195,11 @@ MainPageText(MainPageNumber(left) + 90 + MainPageNumber(dateOffset) + MainPageNu
 lineBottom,
 MainPageItem(var__main_theme, 1), "0", var__main_cleft, "0");
 lineBottom = MainPageText(MainPageNumber(lineTop) + 31);
-condition = MainPageItem(var__main_weatherforecast, 0, 0);
+dayName = MainPageItem(var__main_weatherforecast, 0, 0);
 // Forecast columns are shown as "col3° / col2°". Column 4 is the description and column 5 is the
 // condition code.
 temperatures = MainPageItem(var__main_weatherforecast, 0, 3) + "° / " + MainPageItem(var__main_weatherforecast, 0, 2) + "°";
-__main_drawtext(condition,
+__main_drawtext(dayName,
 var__main_headingfont,
 left,
 lineBottom,
@@ -237,9 +237,9 @@ MainPageText(MainPageNumber(left) + MainPageNumber(dateOffset) + 90 + MainPageNu
 lineBottom,
 MainPageItem(var__main_theme, 1), "0", var__main_cleft, "0");
 lineBottom = MainPageText(MainPageNumber(lineBottom) + 18);
-condition = MainPageItem(var__main_weatherforecast, 1, 0);
+dayName = MainPageItem(var__main_weatherforecast, 1, 0);
 temperatures = MainPageItem(var__main_weatherforecast, 1, 3) + "° / " + MainPageItem(var__main_weatherforecast, 1, 2) + "°";
-__main_drawtext(condition,
+__main_drawtext(dayName,
 var__main_titlefont,
 left,
 lineBottom,
@@ -266,7 +266,7 @@ if (errorStep > 0){
 // err__main_setmainpage equal to errorStep. Because that value is 1, the re-entry restores the
 // locals, clears the flag and returns "". The rest of the page is then left undrawn without a
 // message. Only failures before step 1 reach ShowError.
-lastError = ex;err__main_setmainpage = errorStep;localVars = new String[]{left,right,lineTop,lineBottom,edge,location,textFont,dateText,dateOffset,dayTitle,condition,temperatures};
+lastError = ex;err__main_setmainpage = errorStep;localVars = new String[]{left,right,lineTop,lineBottom,edge,location,textFont,dateText,dateOffset,dayTitle,dayName,temperatures};
 return __main_setmainpage();}
 ShowError(ex, "__main_setmainpage");
 }

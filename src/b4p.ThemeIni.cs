@@ -204,7 +204,7 @@ private string __main_fixyahoodate(string var__main_str){
 string commaIndex="";
 string day="";
 string month="";
-string dateFormat="";
+string datePattern="";
 string monthToken="";
 string yearToken="";
 string dayToken="";
@@ -279,14 +279,14 @@ default :
 break;
 }
 // ini[9] holds the user's date pattern. Only lower-case "mm", "dd", "yyyy" and "yy" are replaced.
-if ((System.Convert.ToDouble(((dateFormat=((string[])this.var__main_ini)[9]).IndexOf("yyyy", 0)), cul) > -1)) {
+if ((System.Convert.ToDouble(((datePattern=((string[])this.var__main_ini)[9]).IndexOf("yyyy", 0)), cul) > -1)) {
 // With a pattern of "dd.mm.yyyy", a day of "05", a month of "01" and a year of "2009", the result
 // is "05.01.2009".
-result = dateFormat.Replace("mm", month);
+result = datePattern.Replace("mm", month);
 result = result.Replace("dd", day);
 result = result.Replace("yyyy", year);
 } else {
-result = dateFormat.Replace("mm", month);
+result = datePattern.Replace("mm", month);
 result = result.Replace("dd", day);
 // A two-digit year takes characters 2–3 of the four-digit year, so "2009" becomes "09".
 result = result.Replace("yy", this.Other.SubString(year, 2, 2));
@@ -390,7 +390,7 @@ string weatherUnits="";
 string lvm="";
 string refreshInterval="";
 string windSpeedUnits="";
-string dateFormat="";
+string datePattern="";
 string httpTimeout="";
 string check4Update="";
 string language="";
@@ -422,7 +422,7 @@ index = (System.Convert.ToDouble((index == "")? 0: System.Convert.ToDouble(index
 ((System.IO.StreamWriter)this.htStreams["_main_c1"]).WriteLine("errorLog=" + (errorLog=((string[])this.var__main_ini)[6]));
 ((System.IO.StreamWriter)this.htStreams["_main_c1"]).WriteLine("S2U=" + (s2u=((string[])this.var__main_ini)[7]));
 ((System.IO.StreamWriter)this.htStreams["_main_c1"]).WriteLine("LVM=" + (lvm=((string[])this.var__main_ini)[8]));
-((System.IO.StreamWriter)this.htStreams["_main_c1"]).WriteLine("DateFormat=" + (dateFormat=((string[])this.var__main_ini)[9]));
+((System.IO.StreamWriter)this.htStreams["_main_c1"]).WriteLine("DateFormat=" + (datePattern=((string[])this.var__main_ini)[9]));
 ((System.IO.StreamWriter)this.htStreams["_main_c1"]).WriteLine("Check4Update=" + (check4Update=((string[])this.var__main_ini)[12]));
 ((System.IO.StreamWriter)this.htStreams["_main_c1"]).WriteLine("RefreshOnLoad=" + (refreshOnLoad=((string[])this.var__main_ini)[11]));
 // The writer is closed and its key freed before the theme is reloaded, because loading uses the

@@ -97,14 +97,14 @@ namespace Dbasic
      __main_drawfline("5",((var__main_top==""?0d : double.Parse(var__main_top, cul)) + 68d).ToString(cul),(233d + (var__main_wscale==""?0d : double.Parse(var__main_wscale, cul))).ToString(cul),((var__main_top==""?0d : double.Parse(var__main_top, cul)) + 70d).ToString(cul), ((string[])var__main_theme)[5] ?? "","BF");
      string left=("50");
      string row=((var__main_top==""?0d : double.Parse(var__main_top, cul)) + 10d).ToString(cul);
-//   wind average
+//   current temperature
      var__main_txt=((((string[])var__main_weathercurrent)[20] ?? "") + "° " + (((string[])var__main_weathercurrent)[5] ?? ""));
      __main_drawtext(var__main_txt,var__main_bigfont,left,row,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
      left="130";
      var__main_txt="(" + (((string[,])var__main_weatherforecast)[0, 3] ?? "") + "°/" + (((string[,])var__main_weatherforecast)[0, 2] ?? "") + "°)";
      __main_drawtext(var__main_txt,var__main_titlefont,left,row,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
 //   second table
-//   adjust top to show region wind
+//   adjust top to show wind chill
      row=((var__main_top==""?0d : double.Parse(var__main_top, cul)) + 37d).ToString(cul);
      var__main_txt=(((string[])var__main_text)[22] ?? "") + ":";
      __main_drawtext(var__main_txt,var__main_messagefont,left,row,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
@@ -117,15 +117,15 @@ namespace Dbasic
      var__main_txt=(((string[,])var__main_weatherforecast)[0, 4] ?? "");
      __main_drawtext(var__main_txt,var__main_titlefont,left,row,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
 //   Pressure State
-     string Direction = "";
-     // An empty field counts as steady; any code other than "", 0, 1 or 2 leaves the direction
+     string pressureTrend = "";
+     // An empty field counts as steady; any code other than "", 0, 1 or 2 leaves the trend
      // text empty and shows "()".
      switch ((((string[])var__main_weathercurrent)[15] ?? ""))
      {
          case "":
-         case "0":  Direction = "steady"; break;
-         case "1":  Direction = "rising"; break;
-         case "2":  Direction = "falling"; break;
+         case "0":  pressureTrend = "steady"; break;
+         case "1":  pressureTrend = "rising"; break;
+         case "2":  pressureTrend = "falling"; break;
      }
 //   third table
      string compass = "";
@@ -168,7 +168,7 @@ namespace Dbasic
        compass=(((string[])var__main_text)[31] ?? "");
      }
 //   draw area left
-//   row 1 short wind
+//   row 1 pressure
      left="5";
      string valueLeft=("80");
      string labelRight=("130");
@@ -176,7 +176,7 @@ namespace Dbasic
      row=((var__main_top==""?0d : double.Parse(var__main_top, cul)) + 77d).ToString(cul);
      var__main_txt=(((string[])var__main_text)[27] ?? "") + ":";
      __main_drawtext(var__main_txt,var__main_messagefont,left,row,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
-     var__main_txt=(((string[])var__main_weathercurrent)[14] ?? "") + " " + (((string[])var__main_weathercurrent)[7] ?? "") + " (" + Direction + ")";
+     var__main_txt=(((string[])var__main_weathercurrent)[14] ?? "") + " " + (((string[])var__main_weathercurrent)[7] ?? "") + " (" + pressureTrend + ")";
      __main_drawtext(var__main_txt,var__main_messagefont,valueLeft,row,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
 //   row 2 humidity
      string rowTop=(((row==""?0d : double.Parse(row, cul)) + 19d)).ToString(cul);
@@ -185,16 +185,16 @@ namespace Dbasic
                  var__main_txt=(((string[])var__main_weathercurrent)[12] ?? "") + "% ";
      __main_drawtext(var__main_txt,var__main_messagefont,valueLeft,rowTop,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
 //  right column
-//   row 3 pressure
+//   row 3 visibility
      var__main_txt=(((string[])var__main_text)[28] ?? "") + ":";
      __main_drawtext(var__main_txt,var__main_messagefont,labelRight,rowTop,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
      var__main_txt= ((((string[])var__main_weathercurrent)[13] ?? "") + " " + (((string[])var__main_weathercurrent)[6] ?? ""));
      __main_drawtext(var__main_txt,var__main_messagefont,valueRight,rowTop,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
-//   row 4 visibility
+//   row 4 wind direction and speed
      rowTop=(((rowTop==""?0d : double.Parse(rowTop, cul)) + 19d)).ToString(cul);
      var__main_txt=(((string[])var__main_text)[25] ?? "") + ":";
      __main_drawtext(var__main_txt,var__main_messagefont,left,rowTop,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
-                 // The compass label is drawn under the visibility caption at index 25, and the
+                 // The compass label is drawn under the wind direction caption at index 25, and the
                  // reading under index 24 goes in the right column; keep the text indices and
                  // values paired if rows are reordered.
                  var__main_txt=compass;
@@ -209,14 +209,14 @@ namespace Dbasic
      }else{
        __main_drawtext(var__main_txt,var__main_messagefont,valueRight,rowTop,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
      }
-//   row 5 UV
+//   row 5 sunrise
      valueLeft="120";
      rowTop=(((rowTop==""?0d : double.Parse(rowTop, cul)) + 19d)).ToString(cul);
      var__main_txt=(((string[])var__main_text)[29] ?? "") + ":";
      __main_drawtext(var__main_txt,var__main_messagefont,left,rowTop,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
      var__main_txt=  (((string[])var__main_weathercurrent)[16] ?? "");
      __main_drawtext(var__main_txt,var__main_messagefont,valueLeft,rowTop,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
-//   row 6 ozone
+//   row 6 sunset
      rowTop=(((rowTop==""?0d : double.Parse(rowTop, cul)) + 20d)).ToString(cul);
      var__main_txt=(((string[])var__main_text)[30] ?? "") + ":";
      __main_drawtext(var__main_txt,var__main_messagefont,left,rowTop,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
@@ -302,17 +302,17 @@ namespace Dbasic
      var__main_txt=(((string[,])var__main_weatherforecast)[4, 0] ?? "") + ", " + __main_fixyahoodate(((string[,])var__main_weatherforecast)[4, 1] ?? "");
      __main_drawtext(var__main_txt,((var__main_messagefont==""?0d : double.Parse(var__main_messagefont, cul)) - 2d).ToString(cul),right,rowLower,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
      rowNext=(((rowNext==""?0d : double.Parse(rowNext, cul)) + 14d)).ToString(cul);
-     // Condition text is passed with a length of 9 so it fits beside the icon in each half-width
-     // column.
-     string conditionLength="9";
-     var__main_txt=__main_trimweathercondition(((string[,])var__main_weatherforecast)[1, 4] ?? "",conditionLength);
+     // Condition text is measured at font size 9 and split so it fits beside the icon in each
+     // half-width column.
+     string conditionFontSize="9";
+     var__main_txt=__main_trimweathercondition(((string[,])var__main_weatherforecast)[1, 4] ?? "",conditionFontSize);
      __main_drawtext(var__main_txt,var__main_messagefont,left,rowNext,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
-     var__main_txt=__main_trimweathercondition(((string[,])var__main_weatherforecast)[2, 4] ?? "",conditionLength);
+     var__main_txt=__main_trimweathercondition(((string[,])var__main_weatherforecast)[2, 4] ?? "",conditionFontSize);
      __main_drawtext(var__main_txt,var__main_messagefont,right,rowNext,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
      rowLower=(((rowNext==""?0d : double.Parse(rowNext, cul)) + 85d)).ToString(cul);
-     var__main_txt=__main_trimweathercondition(((string[,])var__main_weatherforecast)[3, 4] ?? "",conditionLength);
+     var__main_txt=__main_trimweathercondition(((string[,])var__main_weatherforecast)[3, 4] ?? "",conditionFontSize);
      __main_drawtext(var__main_txt,var__main_messagefont,left,rowLower,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
-     var__main_txt=__main_trimweathercondition(((string[,])var__main_weatherforecast)[4, 4] ?? "",conditionLength);
+     var__main_txt=__main_trimweathercondition(((string[,])var__main_weatherforecast)[4, 4] ?? "",conditionFontSize);
      __main_drawtext(var__main_txt,var__main_messagefont,right,rowLower,((string[])var__main_theme)[1] ?? "","0",var__main_cleft,"0");
  }
  ((System.Windows.Forms.Control)__main_form1).Refresh();
