@@ -7,7 +7,7 @@ namespace Dbasic
 {
 public partial class b4p {
 		private string __main_getlocalrss(string var__main_weatherurl)  {
-string _main_ar="";
+string _main_rss="";
  string _main_functionreturnvalue = "";
 try {
 	
@@ -16,7 +16,7 @@ try {
 	 
 	htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, b4pdir+@"\cache\"+var__main_currentlocationcode+".cache"),Encoding.ASCII));
 		
-	_main_ar = ((StreamReader)htStreams["_main_c1"]).ReadToEnd();
+	_main_rss = ((StreamReader)htStreams["_main_c1"]).ReadToEnd();
 		
 		
 	if (htStreams.Contains("_main_c1")) {
@@ -30,7 +30,7 @@ try {
 	 
 	htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir, b4pdir+@"\cache\default.cache"),false,Encoding.ASCII));
 		
-	((StreamWriter)htStreams["_main_c1"]).WriteLine(_main_ar);
+	((StreamWriter)htStreams["_main_c1"]).WriteLine(_main_rss);
 		
 		
 	if (htStreams.Contains("_main_c1")) {
@@ -41,13 +41,13 @@ try {
 	
 	}
 	
-	return _main_ar;
+	return _main_rss;
 	}
 	else if (File.Exists(Path.Combine(b4pdir, b4pdir+@"\cache\default.cache")).ToString(cul).ToLower(cul) == "true") { 
 	 
 	htStreams.Add("_main_c1", new CStreamReader(Path.Combine(b4pdir, b4pdir+@"\cache\default.cache"),Encoding.ASCII));
 		
-	_main_ar = ((StreamReader)htStreams["_main_c1"]).ReadToEnd();
+	_main_rss = ((StreamReader)htStreams["_main_c1"]).ReadToEnd();
 		
 		
 	if (htStreams.Contains("_main_c1")) {
@@ -56,12 +56,12 @@ try {
 			GC.Collect();
 		}
 	
-	return _main_ar;
+	return _main_rss;
 	}
 	
-	_main_ar = __main_getremoterss(var__main_weatherurl);
+	_main_rss = __main_getremoterss(var__main_weatherurl);
 	
-	return _main_ar;
+	return _main_rss;
 }
 catch (Exception e) {
 	ShowError(e, "__main_getlocalrss");
@@ -70,15 +70,15 @@ catch (Exception e) {
 }	
 
 private string __main_checkmeout()  {
-string _main_temp="";
-string _main_x="";
-string _main_m="";
-double _main_di=0;
-double _main_cx=0;
-double _main_qi=0;
-double _main_ek=0;
-double _main_x2=0;
-double _main_qj=0;
+string _main_message="";
+string _main_index="";
+string _main_answer="";
+double _main_lastlocation=0;
+double _main_locationcounter=0;
+double _main_lastcondition=0;
+double _main_conditioncounter=0;
+double _main_lastdetail=0;
+double _main_detailcounter=0;
  string _main_functionreturnvalue = "";
 try {
 	
@@ -95,14 +95,14 @@ try {
 	 
 	((StreamWriter)htStreams["_main_c1"]).WriteLine("Location0=77095");
 		
-	_main_x = "1";
+	_main_index = "1";
 	
-	_main_di = var__main_locationsnb == "" ? 0d : double.Parse(var__main_locationsnb,cul);
+	_main_lastlocation = var__main_locationsnb == "" ? 0d : double.Parse(var__main_locationsnb,cul);
 	
-	_main_cx = double.Parse(_main_x,cul);
-	for (;_main_cx <= _main_di;) {
-		((StreamWriter)htStreams["_main_c1"]).WriteLine("Location" + _main_x + "="+"");
-		 _main_x = (_main_cx = _main_cx + 1).ToString(cul);
+	_main_locationcounter = double.Parse(_main_index,cul);
+	for (;_main_locationcounter <= _main_lastlocation;) {
+		((StreamWriter)htStreams["_main_c1"]).WriteLine("Location" + _main_index + "="+"");
+		 _main_index = (_main_locationcounter = _main_locationcounter + 1).ToString(cul);
 }
 	 
 	((StreamWriter)htStreams["_main_c1"]).WriteLine("refreshInterval=0");
@@ -152,22 +152,22 @@ try {
 	 
 	if ((Directory.Exists(Path.Combine(b4pdir, b4pdir+@"\themes")).ToString(cul).ToLower(cul) == "false") || ((Directory.Exists(Path.Combine(b4pdir, b4pdir+@"\gfx")).ToString(cul).ToLower(cul) == "false") || (Directory.Exists(Path.Combine(b4pdir, b4pdir+@"\lng")).ToString(cul).ToLower(cul) == "false"))) { 
 	 
-	_main_temp = "It appears that Pocket Forecast is either ";
+	_main_message = "It appears that Pocket Forecast is either ";
 	
 	 
-	_main_temp += "not installed or is corrupted."+"\r"+"\n"+"\r"+"\n";
+	_main_message += "not installed or is corrupted."+"\r"+"\n"+"\r"+"\n";
 	
 	 
-	_main_temp += "Select YES to download & install, or ";
+	_main_message += "Select YES to download & install, or ";
 	
 	 
-	_main_temp += "NO to create missing directories.";
+	_main_message += "NO to create missing directories.";
 	
 	 
-	_main_m = ((int)MessageBox.Show(_main_temp, "Missing Files", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
+	_main_answer = ((int)MessageBox.Show(_main_message, "Missing Files", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul);
 	
 	 
-	if (LCompareEqual(_main_m, "6")) { 
+	if (LCompareEqual(_main_answer, "6")) { 
 	 
 	__main_getupdate(var__main_programcaburl);
 	}
@@ -243,14 +243,14 @@ try {
 	 
 	htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir, b4pdir+@"\themes\default\conditions.txt"),false,Encoding.ASCII));
 			
-		_main_x = "0";
+		_main_index = "0";
 		
-		_main_qi = 47d;
+		_main_lastcondition = 47d;
 		
-		_main_ek = double.Parse(_main_x,cul);
-		for (;_main_ek <= _main_qi;) {
-			((StreamWriter)htStreams["_main_c1"]).WriteLine(_main_x + "||" + _main_x + ".gif");
-			 _main_x = (_main_ek = _main_ek + 1).ToString(cul);
+		_main_conditioncounter = double.Parse(_main_index,cul);
+		for (;_main_conditioncounter <= _main_lastcondition;) {
+			((StreamWriter)htStreams["_main_c1"]).WriteLine(_main_index + "||" + _main_index + ".gif");
+			 _main_index = (_main_conditioncounter = _main_conditioncounter + 1).ToString(cul);
 }
 		 
 		((StreamWriter)htStreams["_main_c1"]).WriteLine("3200|Not Available|3200.gif");
@@ -269,14 +269,14 @@ try {
 	 
 	htStreams.Add("_main_c1", new CStreamWriter(Path.Combine(b4pdir, b4pdir+@"\themes\default\details.txt"),false,Encoding.ASCII));
 			
-		_main_x = "0";
+		_main_index = "0";
 		
-		_main_x2 = 47d;
+		_main_lastdetail = 47d;
 		
-		_main_qj = double.Parse(_main_x,cul);
-		for (;_main_qj <= _main_x2;) {
-			((StreamWriter)htStreams["_main_c1"]).WriteLine(_main_x + "||" + _main_x + ".gif");
-			 _main_x = (_main_qj = _main_qj + 1).ToString(cul);
+		_main_detailcounter = double.Parse(_main_index,cul);
+		for (;_main_detailcounter <= _main_lastdetail;) {
+			((StreamWriter)htStreams["_main_c1"]).WriteLine(_main_index + "||" + _main_index + ".gif");
+			 _main_index = (_main_detailcounter = _main_detailcounter + 1).ToString(cul);
 }
 		 
 		((StreamWriter)htStreams["_main_c1"]).WriteLine("3200|Not Available|3200.gif");
@@ -368,18 +368,19 @@ catch (Exception e) {
 }	
 
 private string __main_browsesubregional(string var__main_rss)  {
-string _main_p="";
-string _main_z="";
-string _main_q="";
-string _main_r="";
-string _main_t="";
-string _main_w="";
-string _main_v="";
-string _main_y="";
-string _main_p0="";
-string _main_e1="";
-double _main_ve=0;
-double _main_be=0;
+string _main_endpos="";
+string _main_segmentlength="";
+string _main_path="";
+string _main_tagpos="";
+string _main_nextpos="";
+string _main_cityname="";
+string _main_startpos="";
+string _main_namelength="";
+string _main_citycode="";
+string _main_slashpos="";
+string _main_index="";
+double _main_lastcity=0;
+double _main_citycounter=0;
  string _main_functionreturnvalue = "";
 try {
 	
@@ -400,44 +401,42 @@ try {
 		
 	__main_cbxcity.Items.Clear();
 		
-	_main_y = var__main_rss.IndexOf("yw-regionalloc",0).ToString(cul);
+	_main_startpos = var__main_rss.IndexOf("yw-regionalloc",0).ToString(cul);
 	
-	_main_p = var__main_rss.IndexOf("</div>",(int)(_main_y == "" ? 0d : double.Parse(_main_y,cul))).ToString(cul);
+	_main_endpos = var__main_rss.IndexOf("</div>",(int)(_main_startpos == "" ? 0d : double.Parse(_main_startpos,cul))).ToString(cul);
 	
 	while (true) { 
 	 
-	_main_z = ((_main_z == "" ? 0d : double.Parse(_main_z,cul)) + 1L).ToString(cul);
+	_main_startpos = var__main_rss.IndexOf("href=",(int)(_main_startpos == "" ? 0d : double.Parse(_main_startpos,cul))).ToString(cul);
 	
-	_main_y = var__main_rss.IndexOf("href=",(int)(_main_y == "" ? 0d : double.Parse(_main_y,cul))).ToString(cul);
+	_main_nextpos = var__main_rss.IndexOf("href=",(int)((_main_startpos == "" ? 0d : double.Parse(_main_startpos,cul)) + 7L)).ToString(cul);
 	
-	_main_w = var__main_rss.IndexOf("href=",(int)((_main_y == "" ? 0d : double.Parse(_main_y,cul)) + 7L)).ToString(cul);
+	_main_segmentlength = ((_main_nextpos == "" ? 0d : double.Parse(_main_nextpos,cul)) - (_main_startpos == "" ? 0d : double.Parse(_main_startpos,cul))).ToString(cul);
 	
-	_main_q = ((_main_w == "" ? 0d : double.Parse(_main_w,cul)) - (_main_y == "" ? 0d : double.Parse(_main_y,cul))).ToString(cul);
+	var__main_txt = Other.SubString(var__main_rss, (int)((_main_startpos == "" ? 0d : double.Parse(_main_startpos,cul)) + 7L), (int)(_main_segmentlength == "" ? 0d : double.Parse(_main_segmentlength,cul)));
 	
-	var__main_txt = Other.SubString(var__main_rss, (int)((_main_y == "" ? 0d : double.Parse(_main_y,cul)) + 7L), (int)(_main_q == "" ? 0d : double.Parse(_main_q,cul)));
+	_main_tagpos = (var__main_txt.IndexOf(">",1) - 1L).ToString(cul);
 	
-	_main_t = (var__main_txt.IndexOf(">",1) - 1L).ToString(cul);
+	_main_path = Other.SubString(var__main_txt, 0, (int)(_main_tagpos == "" ? 0d : double.Parse(_main_tagpos,cul)));
 	
-	_main_r = Other.SubString(var__main_txt, 0, (int)(_main_t == "" ? 0d : double.Parse(_main_t,cul)));
-	
-	__main_al3.Add(_main_r);
+	__main_al3.Add(_main_path);
 	 
-	_main_p0 = (var__main_txt.IndexOf("<",(int)(_main_t == "" ? 0d : double.Parse(_main_t,cul))) - (_main_t == "" ? 0d : double.Parse(_main_t,cul)) - 2L).ToString(cul);
+	_main_namelength = (var__main_txt.IndexOf("<",(int)(_main_tagpos == "" ? 0d : double.Parse(_main_tagpos,cul))) - (_main_tagpos == "" ? 0d : double.Parse(_main_tagpos,cul)) - 2L).ToString(cul);
 	
-	_main_v = Other.SubString(var__main_txt, (int)((_main_t == "" ? 0d : double.Parse(_main_t,cul)) + 2L), (int)(_main_p0 == "" ? 0d : double.Parse(_main_p0,cul)));
+	_main_cityname = Other.SubString(var__main_txt, (int)((_main_tagpos == "" ? 0d : double.Parse(_main_tagpos,cul)) + 2L), (int)(_main_namelength == "" ? 0d : double.Parse(_main_namelength,cul)));
 	
-	_main_t = _main_r.IndexOf("/",0).ToString(cul);
+	_main_slashpos = _main_path.IndexOf("/",0).ToString(cul);
 	
-	_main_e1 = Other.SubString(var__main_txt, (int)((_main_t == "" ? 0d : double.Parse(_main_t,cul)) + 1L), 8);
+	_main_citycode = Other.SubString(var__main_txt, (int)((_main_slashpos == "" ? 0d : double.Parse(_main_slashpos,cul)) + 1L), 8);
 	
-	if (__main_sl.ContainsKey(_main_v).ToString(cul).ToLower(cul) == "false") {
+	if (__main_sl.ContainsKey(_main_cityname).ToString(cul).ToLower(cul) == "false") {
 		
-		__main_sl.Add(_main_v, _main_e1);
+		__main_sl.Add(_main_cityname, _main_citycode);
 	}
 	
-	_main_y = ((_main_w == "" ? 0d : double.Parse(_main_w,cul)) - 7L).ToString(cul);
+	_main_startpos = ((_main_nextpos == "" ? 0d : double.Parse(_main_nextpos,cul)) - 7L).ToString(cul);
 	
-	if ((_main_w == "" ? 0d : double.Parse(_main_w,cul)) > (_main_p == "" ? 0d : double.Parse(_main_p,cul))) { 
+	if ((_main_nextpos == "" ? 0d : double.Parse(_main_nextpos,cul)) > (_main_endpos == "" ? 0d : double.Parse(_main_endpos,cul))) { 
 	 
 	break; 
 	}
@@ -446,15 +445,15 @@ try {
 	 
 	__main_cbxcity.Items.Clear();
 	
-	_main_y = "0";
+	_main_index = "0";
 	
-	_main_ve = __main_sl.Count - 1d;
+	_main_lastcity = __main_sl.Count - 1d;
 	
-	_main_be = double.Parse(_main_y,cul);
-	for (;_main_be <= _main_ve;) {
+	_main_citycounter = double.Parse(_main_index,cul);
+	for (;_main_citycounter <= _main_lastcity;) {
 		
-		__main_cbxcity.Items.Add(__main_sl.GetKeyAt((int)(_main_y == "" ? 0d : double.Parse(_main_y,cul))));
-		 _main_y = (_main_be = _main_be + 1).ToString(cul);
+		__main_cbxcity.Items.Add(__main_sl.GetKeyAt((int)(_main_index == "" ? 0d : double.Parse(_main_index,cul))));
+		 _main_index = (_main_citycounter = _main_citycounter + 1).ToString(cul);
 }
 	
 	((ListControl)__main_cbxcity).SelectedIndex = 0;
