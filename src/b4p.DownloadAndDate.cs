@@ -40,14 +40,14 @@ namespace Dbasic
 		/// </summary>
 		private string __main_downloadfile(string var__main_localfile, string var__main_url) {
 			string __return_value = "";
-			string localVar0 = "";
+			string bytesRead = "";
 			int error = 0;
 			bool resume = false;
 			try {
 				// A non-zero error flag means this call is the retry made from the catch block.
 				// The flag is cleared here so the retry does not loop.
 				if(0 < err__main_downloadfile) {
-					localVar0 = localVars[0];
+					bytesRead = localVars[0];
 					if(1 == err__main_downloadfile) {
 						err__main_downloadfile = 0;
 						resume = true;
@@ -94,14 +94,14 @@ namespace Dbasic
 					__main_progressbar.Refresh();
 					// The first read happens before the loop, so the loop stops as soon as a read
 					// returns 0 bytes.
-					localVar0 = __main_reader.ReadBytes((byte[])(var__main_buffer), 4096).ToString(cul);
-					while((localVar0 == "" ? 0 : Double.Parse(localVar0, cul)) > 0) {
-						__main_writer.WriteBytes((byte[])(var__main_buffer), 0, (int)(localVar0 == "" ? 0 : Double.Parse(localVar0, cul)));
-						localVar0 = __main_reader.ReadBytes((byte[])(var__main_buffer), 4096).ToString(cul);
+					bytesRead = __main_reader.ReadBytes((byte[])(var__main_buffer), 4096).ToString(cul);
+					while((bytesRead == "" ? 0 : Double.Parse(bytesRead, cul)) > 0) {
+						__main_writer.WriteBytes((byte[])(var__main_buffer), 0, (int)(bytesRead == "" ? 0 : Double.Parse(bytesRead, cul)));
+						bytesRead = __main_reader.ReadBytes((byte[])(var__main_buffer), 4096).ToString(cul);
 						// The progress bar advances by the bytes just read, not the bytes just
-						// written. With a 10000-byte body, the reads return 4096, 4096, 1808 and
-						// then 0, so the bar reaches 10000 one step before the loop ends.
-						__main_progressbar.Value = (int)Math.Min(__main_progressbar.Maximum, __main_progressbar.Value + (localVar0 == "" ? 0 : Double.Parse(localVar0, cul)));
+						// written, so the read before the loop is never counted. With a 10000-byte
+						// body, the reads return 4096, 4096, 1808 and then 0, so the bar stops at 5904.
+						__main_progressbar.Value = (int)Math.Min(__main_progressbar.Maximum, __main_progressbar.Value + (bytesRead == "" ? 0 : Double.Parse(bytesRead, cul)));
 						__main_progressbar.Refresh();
 					}
 					if(htStreams.Contains("_main_c1")) {
@@ -131,7 +131,7 @@ namespace Dbasic
 				if(0 < error) {
 					lastError = e;
 					err__main_downloadfile = error;
-					localVars = new string[]{localVar0};
+					localVars = new string[]{bytesRead};
 					__return_value = __main_downloadfile(var__main_localfile, var__main_url);
 					return __return_value;
 				} else {
@@ -148,18 +148,18 @@ namespace Dbasic
 		/// </summary>
 		private string __main_parsexml(string var__main_p, string var__main_t1, string var__main_t2) {
 			string __return_value = "";
-			string localVar3 = "";
-			string localVar2 = "";
-			string localVar1 = "";
-			string localVar0 = "";
+			string message = "";
+			string startIndex = "";
+			string endIndex = "";
+			string startTagLength = "";
 			int error = 0;
 			bool resume = false;
 			try {
 				if(0 < err__main_parsexml) {
-					localVar0 = localVars[0];
-					localVar1 = localVars[1];
-					localVar2 = localVars[2];
-					localVar3 = localVars[3];
+					startTagLength = localVars[0];
+					endIndex = localVars[1];
+					startIndex = localVars[2];
+					message = localVars[3];
 					if(1 == err__main_parsexml) {
 						err__main_parsexml = 0;
 						resume = true;
@@ -167,30 +167,30 @@ namespace Dbasic
 				}
 				if(!resume) {
 					error = 1;
-					localVar0 = var__main_t1.Length.ToString(cul);
-					localVar2 = var__main_p.IndexOf(var__main_t1, 0).ToString(cul);
+					startTagLength = var__main_t1.Length.ToString(cul);
+					startIndex = var__main_p.IndexOf(var__main_t1, 0).ToString(cul);
 					// A tag found at index 0 counts; a missing one (-1) writes to the error log
 					// and returns "".
-					if((localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) >= 0) {
+					if((startIndex == "" ? 0 : Double.Parse(startIndex, cul)) >= 0) {
 						// The search for t2 starts after the end of t1, so a t2 that also occurs
 						// inside t1 is not found there.
-						localVar1 = var__main_p.IndexOf(var__main_t2, (int)((localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) + (localVar0 == "" ? 0 : Double.Parse(localVar0, cul)))).ToString(cul);
-						var__main_p = Other.SubString(var__main_p, (int)((localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) + (localVar0 == "" ? 0 : Double.Parse(localVar0, cul))), (int)((localVar1 == "" ? 0 : Double.Parse(localVar1, cul)) - (localVar2 == "" ? 0 : Double.Parse(localVar2, cul)) - (localVar0 == "" ? 0 : Double.Parse(localVar0, cul))));
+						endIndex = var__main_p.IndexOf(var__main_t2, (int)((startIndex == "" ? 0 : Double.Parse(startIndex, cul)) + (startTagLength == "" ? 0 : Double.Parse(startTagLength, cul)))).ToString(cul);
+						var__main_p = Other.SubString(var__main_p, (int)((startIndex == "" ? 0 : Double.Parse(startIndex, cul)) + (startTagLength == "" ? 0 : Double.Parse(startTagLength, cul))), (int)((endIndex == "" ? 0 : Double.Parse(endIndex, cul)) - (startIndex == "" ? 0 : Double.Parse(startIndex, cul)) - (startTagLength == "" ? 0 : Double.Parse(startTagLength, cul))));
 						__return_value = var__main_p;
 						return __return_value;
 					}
 				}
-				localVar3 = "t1:" + var__main_t1 + " t2:" + var__main_t2 + " xml=" + var__main_p;
-				__main_writeerrorlog("ParseXml", localVar3);
+				message = "t1:" + var__main_t1 + " t2:" + var__main_t2 + " xml=" + var__main_p;
+				__main_writeerrorlog("ParseXml", message);
 				__return_value = "";
 				return __return_value;
 			} catch(Exception e) {
 				// If t2 is missing, IndexOf gives -1 and the length goes negative. The resulting
-				// exception causes a retry that returns "" and skips the error log.
+				// exception causes a retry that writes the error log and returns "".
 				if(0 < error) {
 					lastError = e;
 					err__main_parsexml = error;
-					localVars = new string[]{localVar0, localVar1, localVar2, localVar3};
+					localVars = new string[]{startTagLength, endIndex, startIndex, message};
 					__return_value = __main_parsexml(var__main_p, var__main_t1, var__main_t2);
 					return __return_value;
 				} else {
@@ -217,29 +217,29 @@ namespace Dbasic
 		/// returns "" with no message.
 		/// </summary>
 		private string __main_cbxcity_selectionchanged(string var__main_index, string var__main_value) {
-			string localVar1 = "";
-			string localVar0 = "";
+			string locationCode = "";
+			string locationName = "";
 			int error = 0;
 			try {
 				if(0 < err__main_cbxcity_selectionchanged) {
-					localVar0 = localVars[0];
-					localVar1 = localVars[1];
+					locationName = localVars[0];
+					locationCode = localVars[1];
 					if(1 == err__main_cbxcity_selectionchanged) {
 						err__main_cbxcity_selectionchanged = 0;
 						return "";
 					}
 				}
 				error = 1;
-				localVar0 = __main_sl.GetKeyAt((int)(var__main_index == "" ? 0 : Double.Parse(var__main_index, cul)));
-				localVar1 = __main_sl.GetValueAt((int)(var__main_index == "" ? 0 : Double.Parse(var__main_index, cul)));
-				__main_lblcode.Text = localVar0 + " / " + localVar1;
-				((IText) htControls["_" + Dbasic.Other.FixRuntimeControlName(("txtLocation" + __main_cbxlocationindex.Items[(int)(__main_cbxlocationindex.SelectedIndex)]).ToString(cul), "main").ToLower(cul)]).Text = localVar1;
+				locationName = __main_sl.GetKeyAt((int)(var__main_index == "" ? 0 : Double.Parse(var__main_index, cul)));
+				locationCode = __main_sl.GetValueAt((int)(var__main_index == "" ? 0 : Double.Parse(var__main_index, cul)));
+				__main_lblcode.Text = locationName + " / " + locationCode;
+				((IText) htControls["_" + Dbasic.Other.FixRuntimeControlName(("txtLocation" + __main_cbxlocationindex.Items[(int)(__main_cbxlocationindex.SelectedIndex)]).ToString(cul), "main").ToLower(cul)]).Text = locationCode;
 				return "";
 			} catch(Exception e) {
 				if(0 < error) {
 					lastError = e;
 					err__main_cbxcity_selectionchanged = error;
-					localVars = new string[]{localVar0, localVar1};
+					localVars = new string[]{locationName, locationCode};
 					return __main_cbxcity_selectionchanged(var__main_index, var__main_value);
 				} else {
 					ShowError(e, "__main_cbxcity_selectionchanged");
@@ -288,16 +288,16 @@ namespace Dbasic
 		/// letter.
 		/// </summary>
 		private string __main_initalphabet() {
-			string localVar0 = "";
+			string letterCode = "";
 			try {
 				
 				__main_cbxalphabet.Items.Clear();
-				localVar0 = "65";
-				// The loop counter and localVar0 move together. localVar0 holds the text form of
+				letterCode = "65";
+				// The loop counter and letterCode move together. letterCode holds the text form of
 				// the current code, and the loop body reads from it.
-				for(double __localForVar0 = Double.Parse(localVar0, cul); __localForVar0 <= (90); __localForVar0 = __localForVar0 + 1) {
-					__main_cbxalphabet.Items.Add(((char)(ushort)(localVar0 == "" ? 0 : Double.Parse(localVar0, cul))).ToString(cul));
-					localVar0 = (__localForVar0 + 1).ToString(cul);
+				for(double code = Double.Parse(letterCode, cul); code <= (90); code = code + 1) {
+					__main_cbxalphabet.Items.Add(((char)(ushort)(letterCode == "" ? 0 : Double.Parse(letterCode, cul))).ToString(cul));
+					letterCode = (code + 1).ToString(cul);
 				}
 				return "";
 			} catch(Exception e) {
@@ -357,8 +357,7 @@ namespace Dbasic
 		}
 		/// <summary>
 		/// Builds a localized date and time from field 21 of var__main_weathercurrent. That field
-		/// is expected to read like "Mon, 3 Jan 2011 10:00 am CET". The year found in the field
-		/// must be the current year.
+		/// is expected to read like "Mon, 3 Jan 2011 10:00 am CET".
 		/// </summary>
 		private string __main_retreiveweatherdate(string var__main_mode) {
 			string __return_value = "";
