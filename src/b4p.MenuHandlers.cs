@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Dbasic
 {
     /// <summary>
-    /// Subs that initialize() registers and the other files call.
+    /// The about, forecast, minimise and theme menu subs, the update check and the country browse.
     /// </summary>
     public partial class b4p
     {
@@ -13,12 +13,11 @@ namespace Dbasic
 		{
         string segmentLength = "";
         string endPos = "";
-        string locationCode = "";
+        string countryPath = "";
         string startPos = "";
         string tagPos = "";
         string nameLength = "";
         string nextPos = "";
-        string result;
         
          try{
         this.__main_al2.Clear();
@@ -34,8 +33,8 @@ namespace Dbasic
         segmentLength = (((nextPos == "") ? 0d : double.Parse( nextPos , cul )) - ((startPos == "") ? 0d : double.Parse( startPos , cul ))).ToString(cul);
         var__main_txt = this.Other.SubString(var__main_rss,(int) (((startPos == "") ? 0d : double.Parse( startPos , cul )) + 7d),(int) ((segmentLength == "") ? 0d : double.Parse( segmentLength , cul )));
         tagPos = (var__main_txt.IndexOf( ">" , 1) - 1d).ToString(cul);
-        locationCode = this.Other.SubString(var__main_txt,0,(int) ((tagPos == "") ? 0d : double.Parse( tagPos , cul )));
-        this.__main_al2.Add(locationCode);
+        countryPath = this.Other.SubString(var__main_txt,0,(int) ((tagPos == "") ? 0d : double.Parse( tagPos , cul )));
+        this.__main_al2.Add(countryPath);
         nameLength = (var__main_txt.IndexOf( "<" , (int) ((tagPos == "") ? 0d : double.Parse( tagPos , cul ))) - ((tagPos == "") ? 0d : double.Parse( tagPos , cul )) - 2d).ToString(cul);
         this.__main_cbxcountry.Items.Add(this.Other.SubString(var__main_txt,(int) (((tagPos == "") ? 0d : double.Parse( tagPos , cul )) + 2d),(int) ((nameLength == "") ? 0d : double.Parse( nameLength , cul ))));
         startPos = (((nextPos == "") ? 0d : double.Parse( nextPos , cul )) - 7d).ToString(cul);
@@ -43,13 +42,12 @@ namespace Dbasic
         while( ((nextPos == "") ? 0d : double.Parse( nextPos , cul )) <= ((endPos == "") ? 0d : double.Parse( endPos , cul )) );
         // Selecting the first country loads its cities.
         this.__main_cbxcountry.SelectedIndex = 0;
-        result = "";}
+        return "";}
         catch (System.Exception ex)
         {
              ShowError(ex, "__main_browseregional");
-              result = "";
+             return "";
         }
-        return result;
         }
 
 		private string __main_cbxsettingstheme_selectionchanged(string var__main_index, string var__main_value) {
@@ -65,17 +63,17 @@ namespace Dbasic
 		}
 
 		private string __main_checkforupdate() {
-			string var__main_v = "";
+			string var__main_latestversion = "";
 			try {
 				htControls.Remove("__main_response");
 				__main_response = new HTTP.WebResponse();
-				htControls.Add("__main_response", (__main_response as Object));
+				htControls.Add("__main_response", __main_response);
 				if (!CEnhancedObject.htShemotAzamim.Contains(__main_response)) {
 					CEnhancedObject.htShemotAzamim.Add(__main_response, "__main_response");
 				}
-				// The version address answers with the newest public version on its first line.
-				var__main_v = __main_webrequest(var__main_programversionurl).Trim();
-				if (!LCompareEqual(var__main_v, "") && !LCompareEqual(var__main_v, var__main_programpublicversion) && ((int)MessageBox.Show("Get version " + var__main_v + "?", var__main_programname, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul) == "6") {
+				// The version address answers with the newest public version.
+				var__main_latestversion = __main_webrequest(var__main_programversionurl).Trim();
+				if (!LCompareEqual(var__main_latestversion, "") && !LCompareEqual(var__main_latestversion, var__main_programpublicversion) && ((int)MessageBox.Show("Get version " + var__main_latestversion + "?", var__main_programname, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString(cul) == "6") {
 					__main_getupdate(var__main_programcaburl);
 				}
 				return "";
@@ -99,8 +97,8 @@ namespace Dbasic
 
 		private string __main_mnuabout_click() {
 			try {
-				__main_txtabout.Text = (var__main_programname + " " + var__main_programversion + "\r\n" + (((string[])var__main_text)[39] ?? ""));
-				((Control)__main_pnlabout).Visible = bool.Parse("true".ToLower(cul));
+				__main_txtabout.Text = (var__main_programname + " " + var__main_programversion + "\r\n" + (var__main_text[39] ?? ""));
+				__main_pnlabout.Visible = bool.Parse("true".ToLower(cul));
 				__main_pnlabout.BringToFront();
 				return "";
 			}
@@ -126,7 +124,7 @@ namespace Dbasic
 				if (cPPC.ToLower(cul) == "true") {
 					var__main_todayscreen = "1";
 				}
-				((Form)__main_form1).WindowState = FormWindowState.Minimized;
+				__main_form1.WindowState = FormWindowState.Minimized;
 				return "";
 			}
 			catch(Exception exc) {

@@ -96,9 +96,9 @@ namespace Dbasic
 		/// <summary>Joins a control's click, given by its registered name, to a sub given by name.</summary>
 		public void AddRuntimeEvent(string control, string evt, string sub)
 		{
-			Control target = (Control)htControls[control.ToLower(cul)];
-			string subName = sub.ToLower(cul);
 			string controlName = control.ToLower(cul);
+			Control target = (Control)htControls[controlName];
+			string subName = sub.ToLower(cul);
 			target.Click += delegate
 			{
 				Delegate handler = htSubs[subName] as Delegate;

@@ -14,7 +14,7 @@ namespace WeatherService
     // "GET /path?query") from the rows of a data table that is read anew for every request.
     public class Server
     {
-        static readonly CultureInfo En = CultureInfo.InvariantCulture;
+        static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
 
         readonly string tablePath;
         TcpListener listener;
@@ -78,9 +78,9 @@ namespace WeatherService
                     string status = reply.Status == 200 ? "200 OK" : reply.Status == 404 ? "404 Not Found"
                         : reply.Status == 400 ? "400 Bad Request" : reply.Status == 405 ? "405 Method Not Allowed" : "500 Internal Server Error";
                     string header = "HTTP/1.1 " + status + "\r\nContent-Type: " + reply.Type + "\r\nContent-Length: "
-                        + reply.Body.Length.ToString(En) + "\r\nConnection: close\r\n\r\n";
-                    byte[] h = Encoding.ASCII.GetBytes(header);
-                    stream.Write(h, 0, h.Length);
+                        + reply.Body.Length.ToString(Invariant) + "\r\nConnection: close\r\n\r\n";
+                    byte[] headerBytes = Encoding.ASCII.GetBytes(header);
+                    stream.Write(headerBytes, 0, headerBytes.Length);
                     stream.Write(reply.Body, 0, reply.Body.Length);
                     stream.Flush();
                 }
@@ -126,61 +126,61 @@ namespace WeatherService
             int q = target.IndexOf('?');
             if (q >= 0) { path = target.Substring(0, q); query = target.Substring(q + 1); }
 
-            Table t = Table.Load(tablePath);
+            Table table = Table.Load(tablePath);
             const string html = "text/html; charset=utf-8";
 
             if (path == "/forecastrss")
             {
-                string[] row = t.Find(QueryValue(query, "p"));
-                return row == null ? NotFound(target) : new Reply(200, "text/xml; charset=utf-8", Feed(row, t.Setting("tz") ?? "CST"));
+                string[] row = table.Find(QueryValue(query, "p"));
+                return row == null ? NotFound(target) : new Reply(200, "text/xml; charset=utf-8", Feed(row, table.Setting("tz") ?? "CST"));
             }
             if (path == "/version.txt")
             {
-                string v = t.Setting("version");
+                string v = table.Setting("version");
                 return v == null ? NotFound(path) : new Reply(200, "text/plain; charset=utf-8", v + "\r\n");
             }
             if (path == "/update.cab")
             {
-                string cab = t.Setting("cab");
+                string cab = table.Setting("cab");
                 return cab == null ? NotFound(path) : new Reply(200, "application/octet-stream", cab);
             }
             if (path == "/")
             {
                 StringBuilder sb = new StringBuilder("<html><body><div id=\"yw-browse\"><h3>Browse for U.S. and International Forecasts</h3>");
-                foreach (string continent in t.Distinct(4, null, null))
+                foreach (string continent in table.Distinct(4, null, null))
                     Link(sb, "/regional/" + Slug(continent) + ".html", continent);
-                return new Reply(200, html, Close(sb));
+                return new Reply(200, html, EndPage(sb));
             }
             if (path.StartsWith("/regional/") && path.EndsWith("/regional.html") && path.Length > 24)
             {
                 string slug = path.Substring(10, path.Length - 10 - 14);
                 string letter = null;
-                int us = slug.LastIndexOf('_');
-                if (us > 0 && us == slug.Length - 2) { letter = slug.Substring(us + 1); slug = slug.Substring(0, us); }
+                int underscore = slug.LastIndexOf('_');
+                if (underscore > 0 && underscore == slug.Length - 2) { letter = slug.Substring(underscore + 1); slug = slug.Substring(0, underscore); }
                 string country = null;
-                foreach (string c in t.Distinct(3, null, null)) if (Slug(c) == slug) country = c;
+                foreach (string c in table.Distinct(3, null, null)) if (Slug(c) == slug) country = c;
                 if (country == null) return NotFound(path);
-                List<string[]> cities = t.Listable(3, country);
+                List<string[]> cities = table.Listable(3, country);
                 // Too many cities: the country page holds only the "A" cities, letter pages the rest.
-                if (letter == null && cities.Count > t.PageSize) letter = "A";
+                if (letter == null && cities.Count > table.PageSize) letter = "A";
                 if (letter != null)
                     cities = cities.FindAll(r => r[1].StartsWith(letter, StringComparison.OrdinalIgnoreCase));
                 // A page without any link would make the program's parser fail, so it is a 404.
                 if (cities.Count == 0) return NotFound(path);
                 StringBuilder sb = new StringBuilder("<html><body><div id=\"yw-regionalloc\">");
                 foreach (string[] r in cities) Link(sb, "/forecast/" + r[0] + ".html", r[1]);
-                return new Reply(200, html, Close(sb));
+                return new Reply(200, html, EndPage(sb));
             }
             if (path.StartsWith("/regional/") && path.EndsWith(".html") && path.IndexOf('/', 10) < 0)
             {
                 string slug = path.Substring(10, path.Length - 10 - 5);
-                foreach (string continent in t.Distinct(4, null, null))
+                foreach (string continent in table.Distinct(4, null, null))
                 {
                     if (Slug(continent) != slug) continue;
                     StringBuilder sb = new StringBuilder("<html><body><div id=\"yw-regionalloc\">");
-                    foreach (string country in t.Distinct(3, 4, continent))
+                    foreach (string country in table.Distinct(3, 4, continent))
                         Link(sb, "/regional/" + Slug(country) + "/regional.html", country);
-                    return new Reply(200, html, Close(sb));
+                    return new Reply(200, html, EndPage(sb));
                 }
             }
             return NotFound(path);
@@ -192,7 +192,7 @@ namespace WeatherService
         }
 
         // The program's link parsers need another href= after the closing </div>.
-        static string Close(StringBuilder sb)
+        static string EndPage(StringBuilder sb)
         {
             return sb.Append("</div><p><a href=\"/\">Home</a></p></body></html>\n").ToString();
         }
@@ -225,7 +225,7 @@ namespace WeatherService
         {
             DateTime now = DateTime.Now;
             int h12 = now.Hour % 12 == 0 ? 12 : now.Hour % 12;
-            string when = now.ToString("ddd, d MMM yyyy ", En) + h12.ToString(En) + now.ToString(":mm", En)
+            string when = now.ToString("ddd, d MMM yyyy ", Invariant) + h12.ToString(Invariant) + now.ToString(":mm", Invariant)
                 + (now.Hour < 12 ? " am " : " pm ") + tz;
             StringBuilder sb = new StringBuilder();
             sb.Append("<rss>\n");
@@ -238,10 +238,10 @@ namespace WeatherService
             sb.AppendFormat("<yweather:condition text=\"{0}\" code=\"{1}\" temp=\"{2}\" date=\"{3}\"/>\n", Esc(r[9]), r[8], r[7], when);
             for (int i = 0; i < 5; i++)
             {
-                string[] f = r[19 + i].Split(',');
+                string[] forecast = r[19 + i].Split(',');
                 DateTime day = now.Date.AddDays(i);
                 sb.AppendFormat("<yweather:forecast day=\"{0}\" date=\"{1}\" low=\"{2}\" high=\"{3}\" text=\"{4}\" code=\"{5}\"/>\n",
-                    day.ToString("ddd", En), day.ToString("d MMM yyyy", En), f[0], f[1], Esc(f[3]), f[2]);
+                    day.ToString("ddd", Invariant), day.ToString("d MMM yyyy", Invariant), forecast[0], forecast[1], Esc(forecast[3]), forecast[2]);
             }
             sb.Append("</rss>\n");
             return sb.ToString();
@@ -255,19 +255,19 @@ namespace WeatherService
 
             public static Table Load(string file)
             {
-                Table t = new Table();
+                Table table = new Table();
                 foreach (string raw in File.ReadAllLines(file, Encoding.UTF8))
                 {
                     string line = raw.Trim();
                     if (line.Length == 0 || line[0] == '#') continue;
                     int bar = line.IndexOf('|');
-                    if (line[0] == '@' && bar > 0) { t.settings[line.Substring(1, bar - 1)] = line.Substring(bar + 1); continue; }
-                    string[] f = line.Split('|');
-                    if (f.Length < 24) throw new InvalidDataException("row needs 24 fields: " + line);
-                    for (int i = 0; i < f.Length; i++) f[i] = f[i].Trim();
-                    t.rows.Add(f);
+                    if (line[0] == '@' && bar > 0) { table.settings[line.Substring(1, bar - 1)] = line.Substring(bar + 1); continue; }
+                    string[] fields = line.Split('|');
+                    if (fields.Length < 24) throw new InvalidDataException("row needs 24 fields: " + line);
+                    for (int i = 0; i < fields.Length; i++) fields[i] = fields[i].Trim();
+                    table.rows.Add(fields);
                 }
-                return t;
+                return table;
             }
 
             public string Setting(string name)
@@ -278,7 +278,7 @@ namespace WeatherService
 
             public int PageSize
             {
-                get { int n; return int.TryParse(Setting("pagesize"), NumberStyles.Integer, En, out n) ? n : 4; }
+                get { int n; return int.TryParse(Setting("pagesize"), NumberStyles.Integer, Invariant, out n) ? n : 4; }
             }
 
             public string[] Find(string code)

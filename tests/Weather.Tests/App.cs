@@ -18,7 +18,7 @@ sealed class App : IDisposable
 {
 	public const string Ini = "themeDir=default\r\nmainWeatherCode=77095\r\nmainWeatherUnits=f\r\nLocation0=77095\r\nLocation1=USTX0004\r\nrefreshInterval=30\r\nhttpTimeout=20\r\nLanguage=0\r\nerrorLog=0\r\nS2U=0\r\nLVM=0\r\nDateFormat=mm/dd/yy\r\nCheck4Update=0\r\nRefreshOnLoad=1\r\n";
 	static readonly string Home = AppDomain.CurrentDomain.BaseDirectory;
-	public static readonly string Table = Path.Combine(Path.GetTempPath(), "weather-table-" + Guid.NewGuid().ToString("N") + ".txt");
+	public static readonly string TablePath = Path.Combine(Path.GetTempPath(), "weather-table-" + Guid.NewGuid().ToString("N") + ".txt");
 	public static readonly WeatherService.Server Service = StartService();
 
 	public readonly b4p Program = new b4p();
@@ -30,8 +30,8 @@ sealed class App : IDisposable
 
 	static WeatherService.Server StartService()
 	{
-		File.Copy(Path.Combine(Home, "locations.txt"), Table, true);
-		WeatherService.Server service = new WeatherService.Server(Table, 0);
+		File.Copy(Path.Combine(Home, "locations.txt"), TablePath, true);
+		WeatherService.Server service = new WeatherService.Server(TablePath, 0);
 		service.Start();
 		WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", service.Port);
 		return service;
@@ -46,7 +46,7 @@ sealed class App : IDisposable
 		foreach (DialogResult answer in answers)
 			Answers.Enqueue(answer);
 		Program.b4pdir = Dir;
-		watcher = new System.Threading.Timer(delegate { Answer(); }, null, 100, 100);
+		watcher = new System.Threading.Timer(delegate { AnswerMessageBoxes(); }, null, 100, 100);
 		Call("initialize");
 		if (start)
 		{
@@ -67,10 +67,10 @@ sealed class App : IDisposable
 	/// <summary>Replaces a value in the stand-in's table, e.g. "|70|34|Fair|" by "|81|34|Fair|".</summary>
 	public static void ChangeTable(string from, string to)
 	{
-		File.WriteAllText(Table, File.ReadAllText(Table).Replace(from, to));
+		File.WriteAllText(TablePath, File.ReadAllText(TablePath).Replace(from, to));
 	}
 
-	void Answer()
+	void AnswerMessageBoxes()
 	{
 		foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 		{

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>The registered subs that the first commit lacked, each reached from its control.</summary>
+/// <summary>The about, refresh, minimise, theme and update subs, each reached from its control.</summary>
 public class RegisteredSubTests
 {
 	[Fact]
@@ -84,7 +84,7 @@ public class RegisteredSubTests
 				File.WriteAllText(Path.Combine(app.Dir, "cabs", "update.cab"), new string('x', 200));
 				app.Call("__main_app_start");
 				Assert.Equal(new[] { "Get version 1.1?" }, app.Messages);
-				string table = File.ReadAllText(App.Table);
+				string table = File.ReadAllText(App.TablePath);
 				string cab = table.Substring(table.IndexOf("@cab|") + 5).Split('\n')[0].TrimEnd('\r');
 				Assert.Equal(cab, app.Read("cabs/update.cab"));
 				// A server that sends no Content-Length: the body is still written whole.
