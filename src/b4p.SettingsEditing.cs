@@ -394,7 +394,7 @@ namespace Dbasic
             }
             catch (Exception err)
             {
-                // Any failure after the width measurement goes through one recursive call, which
+                // Any failure from the font size on goes through one recursive call, which
                 // returns the condition text unwrapped.
                 if (var_index > 0)
 				{

@@ -64,7 +64,7 @@ namespace Dbasic {
     }
     /// <summary>
     /// With "A", the stored regional path for the current region is used unchanged. For any other
-    /// letter, the last 14 characters are cut from that path. Then "_", the picked letter and
+    /// letter, the last 14 characters are cut from that path, and "_", the picked letter and
     /// "/regional.html" are appended. The result is fetched and passed on to browse the
     /// sub-regions. A stored path shorter than 14 characters makes SubString fail, and ShowError
     /// handles it.
