@@ -122,8 +122,6 @@ namespace Dbasic
         
         string __main_chbs2u_click()
         {
-
-            
             try
             {
                 switch (__main_chbs2u.Checked.ToString(cul).ToLower(cul))
@@ -295,7 +293,6 @@ namespace Dbasic
         
         string __main_refreshweather(string var__main_mode)
         {
-            
             // gets the latest weather data from yahoo
 
             string rss = null;
@@ -455,7 +452,6 @@ namespace Dbasic
         
         string __main_flb3_resize()
         {
-            
             // resize controls to fit better
             // when in landscape or portrait modes
 
@@ -488,7 +484,6 @@ namespace Dbasic
         
         string __main_form1_mouseup(string var__main_x, string var__main_y)
         {
-            
             // detect and goto next/previous location
             
             string threshold = null;
